@@ -140,7 +140,7 @@ namespace console
             if (TaskSettings.IsFriendlyTask(task))
             {
                 // Read last start from stats
-                if (task.Action.ActionId == TaskAction.StartApplication)
+                if (task.Action.ActionId == TaskAction.StartApp)
                 {                    
                     StartAppAction action = (StartAppAction)task.Action;
                     TaskSettings.TaskCommandLine taskCmdLine = TaskSettings.ParseTaskCommandLine(action.Arguments);
@@ -834,20 +834,20 @@ namespace console
         // Load window size
         void LoadLayout()
         {
-            Point pt = new Point(GlobalOptions.Registry.GetIntValue("ConsoleLX"), GlobalOptions.Registry.GetIntValue("ConsoleLY"));
+            Point pt = new Point(tools.GlobalOptions.Registry.GetIntValue("ConsoleLX"), tools.GlobalOptions.Registry.GetIntValue("ConsoleLY"));
             if (pt.X > 0 && pt.Y > 0)
             {
                 Location = pt;
             }
 
-            Size sizeConsole = new Size(GlobalOptions.Registry.GetIntValue("ConsoleWidth"), GlobalOptions.Registry.GetIntValue("ConsoleHeight"));
+            Size sizeConsole = new Size(tools.GlobalOptions.Registry.GetIntValue("ConsoleWidth"), tools.GlobalOptions.Registry.GetIntValue("ConsoleHeight"));
             Size minimumSize = this.MinimumSize;
             if (minimumSize.Width <= sizeConsole.Width
                 && this.MinimumSize.Height <= sizeConsole.Height)
             {
                 this.Size = sizeConsole;
             }
-            if (GlobalOptions.Registry.GetIntValue("ConsoleMaximized") == 1)
+            if (tools.GlobalOptions.Registry.GetIntValue("ConsoleMaximized") == 1)
             {
                 this.WindowState = FormWindowState.Maximized;
             }
@@ -857,15 +857,15 @@ namespace console
         {
             if (this.WindowState == FormWindowState.Maximized)
             {
-                GlobalOptions.Registry.SetIntValue("ConsoleMaximized", 1);
+                tools.GlobalOptions.Registry.SetIntValue("ConsoleMaximized", 1);
             }
             else
             {
-                GlobalOptions.Registry.SetIntValue("ConsoleMaximized", 0);
-                GlobalOptions.Registry.SetIntValue("ConsoleLX", this.Location.X);
-                GlobalOptions.Registry.SetIntValue("ConsoleLY", this.Location.Y);
-                GlobalOptions.Registry.SetIntValue("ConsoleWidth", this.Width);
-                GlobalOptions.Registry.SetIntValue("ConsoleHeight", this.Height);
+                tools.GlobalOptions.Registry.SetIntValue("ConsoleMaximized", 0);
+                tools.GlobalOptions.Registry.SetIntValue("ConsoleLX", this.Location.X);
+                tools.GlobalOptions.Registry.SetIntValue("ConsoleLY", this.Location.Y);
+                tools.GlobalOptions.Registry.SetIntValue("ConsoleWidth", this.Width);
+                tools.GlobalOptions.Registry.SetIntValue("ConsoleHeight", this.Height);
             }
         }
 

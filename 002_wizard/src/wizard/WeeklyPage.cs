@@ -2,7 +2,6 @@ namespace wizard
 {
     using System.Windows.Forms;
 
-    using lib;
     using wizard.Dialog;
 
     using TaskScheduler.Common;

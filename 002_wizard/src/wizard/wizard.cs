@@ -7,12 +7,9 @@ using buildinfo;
 using tools;
 using tools.GlobalOptions;
 using tools.Activation;
-using wizard.TaskPages;
 using wizard.Task;
 using Balloon;
 using TaskScheduler.Common;
-using tools.IO;
-using Interop.cliLib;
 
 namespace wizard
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Management;
 using System.Security.Cryptography;
 using tools;
-using tools.IO;
-using tools.Crypto;
 
 namespace TaskScheduler.Common
 {

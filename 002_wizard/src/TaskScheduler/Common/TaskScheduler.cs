@@ -30,7 +30,7 @@ namespace TaskScheduler.Common
         public TaskScheduler()
         {
             impl = TaskScheduler.CreateImplementation();
-            impl.Connect("", "", null as System.Object, null as System.Object);
+            impl.Connect("", "", null, null);
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace TaskScheduler.Common
         public TaskScheduler(string computerName)
         {
             impl = TaskScheduler.CreateImplementation();
-            impl.Connect(computerName, "", null as System.Object, null as System.Object);
+            impl.Connect(computerName, "", null, null);
         }
 
         public string[] RegisteredTasksNames

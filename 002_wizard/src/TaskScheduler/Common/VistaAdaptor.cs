@@ -69,11 +69,11 @@ namespace TaskScheduler.Common
 			}
 		}
 
-		private TaskScheduler.Common.Task CreateCommonTask(IRegisteredTask task)
+		private global::TaskScheduler.Common.Task CreateCommonTask(IRegisteredTask task)
 		{
             ITaskDefinition definition = task.Definition;
             IRegistrationInfo info = definition.RegistrationInfo;
-			TaskScheduler.Common.Task taskCommon = new TaskScheduler.Common.Task(this);
+			global::TaskScheduler.Common.Task taskCommon = new global::TaskScheduler.Common.Task(this);
 
 			taskCommon.Name = task.Name;
 			taskCommon.Enabled = definition.Settings.Enabled;
@@ -152,7 +152,7 @@ namespace TaskScheduler.Common
 				{
 					try
 					{
-						TaskScheduler.Common.Task taskCommon = CreateCommonTask(task);
+						global::TaskScheduler.Common.Task taskCommon = CreateCommonTask(task);
 						tasks.Add(taskCommon);
 					}
 					catch(Exception e)
@@ -168,19 +168,19 @@ namespace TaskScheduler.Common
 		/// <summary>
 		/// Get task by name from the root folder
 		/// </summary>
-		public TaskScheduler.Common.Task ReadTask(string name)
+		public global::TaskScheduler.Common.Task ReadTask(string name)
 		{
             ITaskFolder root = taskScheduler.GetFolder("");
             IRegisteredTask IRtask = root.GetTask(name);
 
-            TaskScheduler.Common.Task taskCommon = CreateCommonTask(IRtask);
+            global::TaskScheduler.Common.Task taskCommon = CreateCommonTask(IRtask);
 			return taskCommon;
 		}
 
 		/// <summary>
 		/// Get detailed task's description
 		/// </summary>
-		public TaskDetails ReadTaskDetails(ref TaskScheduler.Common.Task commonTask, bool bReadTrigger)
+		public TaskDetails ReadTaskDetails(ref global::TaskScheduler.Common.Task commonTask, bool bReadTrigger)
 		{
             ITaskFolder root = taskScheduler.GetFolder("");
             IRegisteredTask innerTask = root.GetTask(commonTask.Name);
@@ -207,7 +207,7 @@ namespace TaskScheduler.Common
 		/// <summary>
 		/// Load full task info
 		/// </summary>
-		private void LoadTrigger(IRegisteredTask innerTask, TaskScheduler.Common.Task commonTask)
+		private void LoadTrigger(IRegisteredTask innerTask, global::TaskScheduler.Common.Task commonTask)
 		{
             ITaskDefinition definition = innerTask.Definition;
             IPrincipal principal = definition.Principal;
@@ -336,7 +336,7 @@ namespace TaskScheduler.Common
 		/// <summary>
 		/// Load full task info
 		/// </summary>
-		private void LoadAction(IRegisteredTask innerTask, TaskScheduler.Common.Task commonTask)
+		private void LoadAction(IRegisteredTask innerTask, global::TaskScheduler.Common.Task commonTask)
 		{
             ITaskDefinition definition = innerTask.Definition;
             IPrincipal principal = definition.Principal;
@@ -426,7 +426,7 @@ namespace TaskScheduler.Common
 		/// <summary>
 		/// You implementation of the this method *MUST* rise exception instead of returning false!
 		/// </summary>
-		public void AddTask(TaskScheduler.Common.Task task)
+		public void AddTask(global::TaskScheduler.Common.Task task)
 		{
             ITaskFolder root = taskScheduler.GetFolder("");
             string[] names = this.RegisteredTasksNames;

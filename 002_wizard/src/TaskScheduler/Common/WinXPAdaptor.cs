@@ -223,7 +223,7 @@ namespace TaskScheduler.Common
                 else if (winXPTrigger.GetType() == typeof(global::TaskScheduler.WinXP.DailyTrigger))
                 {
                     global::TaskScheduler.WinXP.DailyTrigger dailyTrigger = (global::TaskScheduler.WinXP.DailyTrigger)winXPTrigger;
-                    global::wizard.DailyTrigger trigger = new global::wizard.DailyTrigger();
+                    global::TaskScheduler.Common.DailyTrigger trigger = new global::TaskScheduler.Common.DailyTrigger();
 
                     trigger.BeginDate = ComposeDate(dailyTrigger.BeginDate, dailyTrigger.StartHour, dailyTrigger.StartMinute);
                     trigger.EndDate = dailyTrigger.EndDate;
@@ -236,7 +236,7 @@ namespace TaskScheduler.Common
                 else if (winXPTrigger.GetType() == typeof(global::TaskScheduler.WinXP.WeeklyTrigger))
                 {
                     global::TaskScheduler.WinXP.WeeklyTrigger weeklyTrigger = (global::TaskScheduler.WinXP.WeeklyTrigger)winXPTrigger;
-                    global::wizard.WeeklyTrigger trigger = new global::wizard.WeeklyTrigger();
+                    global::TaskScheduler.Common.WeeklyTrigger trigger = new global::TaskScheduler.Common.WeeklyTrigger();
 
                     trigger.BeginDate = ComposeDate(weeklyTrigger.BeginDate, weeklyTrigger.StartHour, weeklyTrigger.StartMinute);
                     trigger.EndDate = weeklyTrigger.EndDate;
@@ -250,7 +250,7 @@ namespace TaskScheduler.Common
                 else if (winXPTrigger.GetType() == typeof(MonthlyDOWTrigger))
                 {
                     MonthlyDOWTrigger monthlyDOWTrigger = (MonthlyDOWTrigger)winXPTrigger;
-                    global::wizard.MonthlyTrigger trigger = new global::wizard.MonthlyTrigger();
+                    global::TaskScheduler.Common.MonthlyTrigger trigger = new global::TaskScheduler.Common.MonthlyTrigger();
 
                     trigger.BeginDate = ComposeDate(monthlyDOWTrigger.BeginDate, monthlyDOWTrigger.StartHour, monthlyDOWTrigger.StartMinute);
 
@@ -271,7 +271,7 @@ namespace TaskScheduler.Common
                 else if (winXPTrigger.GetType() == typeof(global::TaskScheduler.WinXP.MonthlyTrigger))
                 {
                     global::TaskScheduler.WinXP.MonthlyTrigger monthlyTrigger = (global::TaskScheduler.WinXP.MonthlyTrigger)winXPTrigger;
-                    global::wizard.MonthlyTrigger trigger = new global::wizard.MonthlyTrigger();
+                    global::TaskScheduler.Common.MonthlyTrigger trigger = new global::TaskScheduler.Common.MonthlyTrigger();
 
                     trigger.BeginDate = ComposeDate(monthlyTrigger.BeginDate, monthlyTrigger.StartHour, monthlyTrigger.StartMinute);
 
@@ -289,19 +289,19 @@ namespace TaskScheduler.Common
                 }
                 else if (winXPTrigger.GetType() == typeof(OnIdleTrigger))
                 {
-                    global::wizard.IdleTrigger trigger = new global::wizard.IdleTrigger();
+                    global::TaskScheduler.Common.IdleTrigger trigger = new global::TaskScheduler.Common.IdleTrigger();
                     commonTask.Trigger = trigger;
                 }
                 else if (winXPTrigger.GetType() == typeof(OnSystemStartTrigger))
                 {
-                    global::wizard.StartupTrigger trigger = new global::wizard.StartupTrigger();
+                    global::TaskScheduler.Common.StartupTrigger trigger = new global::TaskScheduler.Common.StartupTrigger();
                     trigger.UserName = innerTask.AccountName;
                     trigger.Password = "";
                     commonTask.Trigger = trigger;
                 }
                 else if (winXPTrigger.GetType() == typeof(OnLogonTrigger))
                 {
-                    global::wizard.LogonTrigger trigger = new global::wizard.LogonTrigger();
+                    global::TaskScheduler.Common.LogonTrigger trigger = new global::TaskScheduler.Common.LogonTrigger();
 
                     // set a default empty value
                     string windowsUserName = "";
@@ -314,12 +314,12 @@ namespace TaskScheduler.Common
                     if (windowsUserName.ToLower() == innerTask.AccountName.ToLower())
                     {
                         // set the current user
-                        trigger.UserLogonType = global::wizard.LogonTrigger.LogonType.CurrentUser;
+                        trigger.UserLogonType = global::TaskScheduler.Common.LogonTrigger.LogonType.CurrentUser;
                     }
                     else
                     {
                         // set the custom user
-                        trigger.UserLogonType = global::wizard.LogonTrigger.LogonType.CustomUser;
+                        trigger.UserLogonType = global::TaskScheduler.Common.LogonTrigger.LogonType.CustomUser;
                     }
                     // set the account name and an empty password
                     trigger.UserName = innerTask.AccountName;
@@ -450,13 +450,13 @@ namespace TaskScheduler.Common
             scheduledTasks.DeleteTask(Path.ChangeExtension(name, "job"));
         }
 
-        private static global::TaskScheduler.WinXP.Trigger CreateSchedulerTrigger(global::wizard.Trigger taskTrigger)
+        private static global::TaskScheduler.WinXP.Trigger CreateSchedulerTrigger(global::TaskScheduler.Common.Trigger taskTrigger)
         {
             switch (taskTrigger.EventId)
             {
                 case TaskEvent.Daily:
                     {
-                        global::wizard.DailyTrigger daily = (global::wizard.DailyTrigger)taskTrigger;
+                        global::TaskScheduler.Common.DailyTrigger daily = (global::TaskScheduler.Common.DailyTrigger)taskTrigger;
 
                         global::TaskScheduler.WinXP.DailyTrigger trigger = new global::TaskScheduler.WinXP.DailyTrigger(
                                 (short)daily.BeginDate.Hour,
@@ -471,7 +471,7 @@ namespace TaskScheduler.Common
 
                 case TaskEvent.Weekly:
                     {
-                        global::wizard.WeeklyTrigger weekly = (global::wizard.WeeklyTrigger)taskTrigger;
+                        global::TaskScheduler.Common.WeeklyTrigger weekly = (global::TaskScheduler.Common.WeeklyTrigger)taskTrigger;
 
                         global::TaskScheduler.WinXP.DaysOfTheWeek daysOfTheWeek = StringToDaysOfWeek(weekly.DaysOfWeek);
 
@@ -488,7 +488,7 @@ namespace TaskScheduler.Common
                     }
                 case TaskEvent.Monthly:
                     {
-                        global::wizard.MonthlyTrigger monthly = (global::wizard.MonthlyTrigger)taskTrigger;
+                        global::TaskScheduler.Common.MonthlyTrigger monthly = (global::TaskScheduler.Common.MonthlyTrigger)taskTrigger;
 
                         global::TaskScheduler.WinXP.MonthsOfTheYear monthsOfTheYear = StringToMonthsOfYear(monthly.Months);
 
@@ -527,7 +527,7 @@ namespace TaskScheduler.Common
 
                 case TaskEvent.Continuously:
                     {
-                        global::wizard.ContinuouslyTrigger continuously = (global::wizard.ContinuouslyTrigger)taskTrigger;
+                        global::TaskScheduler.Common.ContinuouslyTrigger continuously = (global::TaskScheduler.Common.ContinuouslyTrigger)taskTrigger;
                         
                         global::TaskScheduler.WinXP.DailyTrigger trigger = new global::TaskScheduler.WinXP.DailyTrigger(
                             (short)continuously.BeginDate.Hour,
@@ -579,7 +579,7 @@ namespace TaskScheduler.Common
 
                 case TaskEvent.OneTime:
                     {
-                        global::wizard.OnceTrigger once = (global::wizard.OnceTrigger)taskTrigger;
+                        global::TaskScheduler.Common.OnceTrigger once = (global::TaskScheduler.Common.OnceTrigger)taskTrigger;
 
                         global::TaskScheduler.WinXP.RunOnceTrigger trigger = new global::TaskScheduler.WinXP.RunOnceTrigger(once.StartDate);
 

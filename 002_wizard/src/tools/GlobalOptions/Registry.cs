@@ -4,15 +4,12 @@ using Microsoft.Win32;
 using buildinfo;
 
 using wizard;
-using wizard.TaskPages;
 using wizard.Task;
 using tools;
 using tools.GlobalOptions;
 using tools.Activation;
 using Balloon;
 using TaskScheduler.Common;
-using tools.IO;
-using Interop.cliLib;
 
 
 namespace tools.GlobalOptions

@@ -210,7 +210,7 @@ namespace wizard.Dialog
 			mapiStatus = MapiStatus.Unknown ;
 			// load last used SMTP settings
 			string strPath = Path.Combine(
-			GlobalOptions.Directories.GetSettingsDirectory(), cMailDefaultsConfig) ;
+			tools.GlobalOptions.Directories.GetSettingsDirectory(), cMailDefaultsConfig) ;
 			if( File.Exists( strPath) )
 				{
 				Cursor oldCur = this.Cursor ;
@@ -407,11 +407,11 @@ namespace wizard.Dialog
 				{
 				smtpOptions = dlg.Options ;
 				// The settings directory may not exist yet on the first save.
-				if( !Directory.Exists( GlobalOptions.Directories.GetSettingsDirectory() ) )
-					Directory.CreateDirectory( GlobalOptions.Directories.GetSettingsDirectory() ) ;
+				if( !Directory.Exists( tools.GlobalOptions.Directories.GetSettingsDirectory() ) )
+					Directory.CreateDirectory( tools.GlobalOptions.Directories.GetSettingsDirectory() ) ;
 
 				string s_MailDefaultsConfig = Path.Combine(
-					GlobalOptions.Directories.GetSettingsDirectory(), cMailDefaultsConfig) ;
+					tools.GlobalOptions.Directories.GetSettingsDirectory(), cMailDefaultsConfig) ;
 
 				smtpOptions.Save( s_MailDefaultsConfig ) ;
 				}

@@ -335,7 +335,7 @@ namespace wizard.Task
 			//
 			// 1.Create task file
 			//
-			String sTasksFolder = GlobalOptions.Directories.GetTasksDirectory();
+			String sTasksFolder = tools.GlobalOptions.Directories.GetTasksDirectory();
 			String fileName = Path.Combine(sTasksFolder, Path.ChangeExtension(settings.TaskName, "xml"));
 
 			if ( Directory.Exists(sTasksFolder) == false)
@@ -377,7 +377,7 @@ namespace wizard.Task
 				//				
 				if (bNoRunConsole == false && settings.RunConsole == true)
 				{
-					String sConsoleExePath = Path.Combine(GlobalOptions.Directories.
+					String sConsoleExePath = Path.Combine(tools.GlobalOptions.Directories.
 															GetProductInstallDir(), cConsoleApp);
 					Process.Start(sConsoleExePath);
 				}
@@ -391,12 +391,12 @@ namespace wizard.Task
 
 
 				// The user's console choice is remembered as the default for the next run.
-				GlobalOptions.Registry.SetIntValue(sRunConsoleOptName, 
+				tools.GlobalOptions.Registry.SetIntValue(sRunConsoleOptName, 
 											  settings.RunConsole ? 1 : 0);
 			}
 			else
 			{
-				String sAppPath = Path.Combine(GlobalOptions.Directories.GetProductInstallDir(), TaskSettings.cAdminApp);
+				String sAppPath = Path.Combine(tools.GlobalOptions.Directories.GetProductInstallDir(), TaskSettings.cAdminApp);
 
 				String sRunConsoleParam = "";
 				if (bNoRunConsole == false && settings.RunConsole == true)
@@ -421,7 +421,7 @@ namespace wizard.Task
 			// Determine update mode
 			bool b_ExtTriggerMode = ! CreateSchedulerTask(settings, taskFileName);
 
-			String sAppPath = Path.Combine(GlobalOptions.Directories.GetProductInstallDir(), TaskSettings.cLauncherApp);
+			String sAppPath = Path.Combine(tools.GlobalOptions.Directories.GetProductInstallDir(), TaskSettings.cLauncherApp);
 			
 			// Example: id "abc" in ext mode gives: abc -exttrigger -update "C:\tasks\t.xml".
 			String sArguments = String.Format("{0} {1} -update \"{2}\"", 
@@ -454,7 +454,7 @@ namespace wizard.Task
 
 
 				StartAppAction iAction = new StartAppAction();
-				iAction.FileName  = Path.Combine(GlobalOptions.Directories.GetProductInstallDir(), 
+				iAction.FileName  = Path.Combine(tools.GlobalOptions.Directories.GetProductInstallDir(), 
                                TaskSettings.cLauncherApp);
 
 				switch (settings.Trigger.EventId) 

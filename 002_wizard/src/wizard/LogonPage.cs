@@ -44,7 +44,7 @@ namespace wizard
                 Control.UserLogonType = lt.UserLogonType;
                 // Account name and password are restored only when a logon type is chosen; with
                 // None they keep whatever the control already holds.
-                if (Control.UserLogonType != TaskLogonType.None)
+                if (Control.UserLogonType != LogonTrigger.LogonType.None)
                 {
                     Control.UserName = lt.UserName;
                     Control.Password = lt.Password;

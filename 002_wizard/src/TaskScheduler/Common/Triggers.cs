@@ -660,7 +660,8 @@ namespace TaskScheduler.Common
         public enum LogonType
         {
             CurrentUser,
-            CustomUser
+            CustomUser,
+            None
         }
 
         private LogonType logonType;

@@ -1,0 +1,80 @@
+// Stands in for the product's native library cliLib (cli.dll): its reader of the launcher's task
+// statistics (tlbimp-style names CoTaskStatsReader / CoTaskStatsReaderClass), and the one place
+// that says where and how the launcher stand-in records them (TaskStatsStore).
+using System;
+using System.Globalization;
+using System.IO;
+using System.Runtime.InteropServices;
+
+namespace cliLib
+{
+    /// <summary>
+    /// The coclass interface, so that "new CoTaskStatsReader()" makes a CoTaskStatsReaderClass.
+    /// </summary>
+    [ComImport, Guid("9C4E2B71-0A3D-4E58-8F16-B7D2C5A90E43"), CoClass(typeof(CoTaskStatsReaderClass))]
+    public interface CoTaskStatsReader
+    {
+        /// <summary>
+        /// Null when the task never started, otherwise a boxed DateTime (local time).
+        /// </summary>
+        object GetLastStart(string taskId);
+    }
+
+    public class CoTaskStatsReaderClass : CoTaskStatsReader
+    {
+        public object GetLastStart(string taskId)
+        {
+            return TaskStatsStore.ReadLastStart(taskId);
+        }
+    }
+
+    /// <summary>
+    /// The task statistics the launcher writes: one file per task id, "&lt;id&gt;.laststart", in the
+    /// folder named by the environment variable SCHEDULER_STATS_DIR, or else
+    /// "Friendly Software/Friendly Scheduler/Stats" under the user's application data folder. The
+    /// file holds the last start time in round-trip format ("o").
+    /// </summary>
+    public static class TaskStatsStore
+    {
+        public const string cFolderVariable = "SCHEDULER_STATS_DIR";
+        const string cExtension = ".laststart";
+
+        public static string Folder
+        {
+            get
+            {
+                string folder = Environment.GetEnvironmentVariable(cFolderVariable);
+                if (!string.IsNullOrEmpty(folder))
+                    return folder;
+                return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
+                    "Friendly Software", "Friendly Scheduler", "Stats");
+            }
+        }
+
+        public static void RecordStart(string taskId, DateTime time)
+        {
+            Directory.CreateDirectory(Folder);
+            File.WriteAllText(FileOf(taskId), time.ToString("o", CultureInfo.InvariantCulture));
+        }
+
+        public static object ReadLastStart(string taskId)
+        {
+            string file = FileOf(taskId);
+            if (!File.Exists(file))
+                return null;
+            return DateTime.Parse(File.ReadAllText(file).Trim(), CultureInfo.InvariantCulture,
+                DateTimeStyles.RoundtripKind).ToLocalTime();
+        }
+
+        /// <summary>
+        /// A task id is a file name; one that could leave the folder is refused.
+        /// </summary>
+        static string FileOf(string taskId)
+        {
+            if (string.IsNullOrEmpty(taskId) || taskId.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0
+                || taskId.IndexOfAny(new char[] { '/', '\\' }) >= 0 || taskId.StartsWith("."))
+                throw new ArgumentException("Invalid task id: " + taskId);
+            return Path.Combine(Folder, taskId + cExtension);
+        }
+    }
+}

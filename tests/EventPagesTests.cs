@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Reflection;
 using System.Windows.Forms;
 using TaskScheduler.Common;
 using wizard.Dialog;
@@ -126,9 +127,9 @@ namespace Tests
             {
                 Assert.Null(Next(wiz));
                 TextBox field = Find<TextBox>(wiz, "textBoxHotKey");
-                field.Focus();
-                SendKeys.SendWait("^%k");
-                Application.DoEvents();
+                // The key as the text box receives it (SendKeys does nothing under Mono and Xvfb).
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(field, new object[] { new KeyEventArgs(Keys.K | Keys.Control | Keys.Alt) });
                 Assert.Equal("Ctrl + Alt + K", field.Text);
                 HotKeyTrigger t = (HotKeyTrigger)Next(wiz);
                 Assert.Equal(Keys.K, t.HotKey);

@@ -80,7 +80,7 @@ namespace TaskScheduler
         internal int DaysOfWeek;            // bit 0 = Sunday
         internal int DaysOfMonth;           // bit 0 = day 1
         internal int Months;                // bit 0 = January
-        internal int Weeks;                 // bit 0 = first week ... 0x10 = fifth, 0x20 = last
+        internal int Weeks;                 // bits 0-3 = first to fourth week, 0x10 = last week
         internal TimeSpan RepeatEvery;      // zero: no repetition
         internal TimeSpan RepeatFor;        // zero: repeat for ever
 
@@ -129,7 +129,8 @@ namespace TaskScheduler
                 return (DaysOfMonth & (1 << (run.Day - 1))) != 0;
             if ((DaysOfWeek & (1 << (int)run.DayOfWeek)) == 0)
                 return false;
-            return (Weeks & (1 << ((run.Day - 1) / 7))) != 0 || ((Weeks & 0x20) != 0 && run.Day + 7 > daysInMonth);
+            int week = (run.Day - 1) / 7;
+            return (week < 4 && (Weeks & (1 << week)) != 0) || ((Weeks & 0x10) != 0 && run.Day + 7 > daysInMonth);
         }
 
         /// <summary>
@@ -137,7 +138,9 @@ namespace TaskScheduler
         /// </summary>
         internal DateTime NextAfter(DateTime t)
         {
-            DateTime limit = t.AddYears(30) < End ? t.AddYears(30) : End;
+            DateTime limit = (t > Start ? t : Start).AddYears(30);
+            if (End < limit)
+                limit = End;
             DateTime best = DateTime.MaxValue;
             foreach (DateTime day in Days(limit))
             {

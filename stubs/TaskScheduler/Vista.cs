@@ -755,10 +755,19 @@ namespace TaskScheduler.Vista
             set { Set("MonthsOfYear", value); }
         }
 
+        /// <summary>
+        /// Bits 0x1 to 0x8: first to fourth week; 0x10: last week. Other bits are refused
+        /// (E_INVALIDARG, an ArgumentException).
+        /// </summary>
         public short WeeksOfMonth
         {
             get { return (short)GetInt("WeeksOfMonth", 0); }
-            set { Set("WeeksOfMonth", value); }
+            set
+            {
+                if ((value & ~0x1F) != 0)
+                    throw new ArgumentException("The parameter is incorrect.", "WeeksOfMonth");
+                Set("WeeksOfMonth", value);
+            }
         }
 
         public string UserId

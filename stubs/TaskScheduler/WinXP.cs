@@ -69,9 +69,14 @@ namespace TaskScheduler.WinXP
             TaskStore.CheckLocal(computer);
         }
 
+        internal static string Bare(string name)
+        {
+            return name.EndsWith(".job", StringComparison.OrdinalIgnoreCase) ? name.Substring(0, name.Length - 4) : name;
+        }
+
         internal static string FileOf(string name)
         {
-            return Path.Combine(TaskStore.Folder, Path.GetFileNameWithoutExtension(name) + ".job");
+            return Path.Combine(TaskStore.Folder, Bare(name) + ".job");
         }
 
         /// <summary>
@@ -95,7 +100,7 @@ namespace TaskScheduler.WinXP
             {
                 if (!File.Exists(FileOf(name)))
                     return null;
-                return new Task(Path.GetFileNameWithoutExtension(name), XElement.Load(FileOf(name)));
+                return new Task(ScheduledTasks.Bare(name), XElement.Load(FileOf(name)));
             }
         }
 
@@ -106,7 +111,7 @@ namespace TaskScheduler.WinXP
         {
             if (File.Exists(FileOf(name)))
                 throw new ArgumentException("The task \"" + name + "\" already exists.", "name");
-            return new Task(Path.GetFileNameWithoutExtension(name), null);
+            return new Task(ScheduledTasks.Bare(name), null);
         }
 
         public bool DeleteTask(string name)
@@ -254,7 +259,7 @@ namespace TaskScheduler.WinXP
         {
             CheckOpen();
             string oldFile = ScheduledTasks.FileOf(name);
-            name = Path.GetFileNameWithoutExtension(newName);
+            name = ScheduledTasks.Bare(newName);
             lock (TaskStore.Lock)
             {
                 XElement job = Job;
@@ -434,7 +439,7 @@ namespace TaskScheduler.WinXP
                 r.Interval = Kind == RecurrenceKind.Weekly ? weeksInterval : daysInterval;
                 r.DaysOfWeek = (int)weekDays;
                 r.Months = (int)months;
-                r.Weeks = whichWeeks == 5 ? 0x20 : (whichWeeks > 0 ? 1 << (whichWeeks - 1) : 0);
+                r.Weeks = whichWeeks > 0 ? 1 << (whichWeeks - 1) : 0;     // 5, the last week, is 0x10
                 foreach (int day in days)
                     r.DaysOfMonth |= 1 << (day - 1);
                 r.RepeatEvery = TimeSpan.FromMinutes(IntervalMinutes);

@@ -135,6 +135,16 @@ namespace wizard
         {
             switch (id)
             {
+                case TaskEvent.Daily: return new DailyPage();
+                case TaskEvent.Weekly: return new WeeklyPage();
+                case TaskEvent.Monthly: return new MonthlyPage();
+                case TaskEvent.Continuously: return new ContinuouslyPage();
+                case TaskEvent.OneTime: return new OncePage();
+                case TaskEvent.HotKey: return new HotKeyPage();
+                case TaskEvent.Startup: return new SystemStartupPage();
+                case TaskEvent.Logon: return new LogonPage();
+                case TaskEvent.LanPlug: return new NetworkPlugPage();
+                case TaskEvent.StoragePlug: return new StoragePlugPage();
             }
             return null;
         }

@@ -184,6 +184,7 @@ namespace Tests
                 StartupTrigger t = (StartupTrigger)Next(wiz);
                 Assert.Equal("evtest", t.UserName);
                 Assert.Equal("s3cret", t.Password);
+                Process.Start("userdel", "evtest").WaitForExit();
             }
         }
 

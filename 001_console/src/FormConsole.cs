@@ -837,6 +837,7 @@ namespace console
             Point pt = new Point(tools.GlobalOptions.Registry.GetIntValue("ConsoleLX"), tools.GlobalOptions.Registry.GetIntValue("ConsoleLY"));
             if (pt.X > 0 && pt.Y > 0)
             {
+                StartPosition = FormStartPosition.Manual; // else CenterScreen of the designer moves it
                 Location = pt;
             }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace console
@@ -10,6 +11,13 @@ namespace console
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Mono ends the program on an exception a handler lets through (its UserInteractive is
+            // false); .NET shows it in this dialog and goes on, or quits on the user's choice.
+            Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e)
+            {
+                if (new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort)
+                    Application.Exit();
+            };
             Application.Run(new FormConsole());
         }
     }

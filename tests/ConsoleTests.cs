@@ -5,6 +5,8 @@ using System.Threading;
 using System.Windows.Forms;
 using console;
 using TaskScheduler.Common;
+using wizard.Dialog;
+using wizard.Task;
 using Xunit;
 using Scheduler = TaskScheduler.Common.TaskScheduler;
 
@@ -22,11 +24,13 @@ namespace Tests
         public ConsoleTests()
         {
             Environment.SetEnvironmentVariable("SCHEDULER_TASKS_DIR", store);
+            Environment.SetEnvironmentVariable("SCHEDULER_STATS_DIR", Path.Combine(store, "stats"));
         }
 
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("SCHEDULER_TASKS_DIR", null);
+            Environment.SetEnvironmentVariable("SCHEDULER_STATS_DIR", null);
             if (Directory.Exists(store))
                 Directory.Delete(store, true);
         }
@@ -38,6 +42,53 @@ namespace Tests
             task.Action = new StartAppAction { FileName = "/bin/sh", Arguments = "-c true" };
             task.Description = "about " + name;
             task.Save();
+        }
+
+        /// <summary>
+        /// A task as the wizard makes it: its definition file, and a scheduler task that runs the
+        /// launcher (the install folder comes from the HKLM key run.sh writes).
+        /// </summary>
+        static TaskSettings MakeFriendlyTask(string name)
+        {
+            TaskSettings settings = new TaskSettings();
+            settings.TaskName = name;
+            settings.Description = "made by the wizard";
+            settings.Trigger = new DailyTrigger { BeginDate = DateTime.Now.AddDays(1), Recurrence = 1 };
+            settings.Action = new StartAppAction { FileName = "/bin/true", Arguments = "" };
+            TaskSettings.MakeTask(settings, true, false);
+            return settings;
+        }
+
+        static string DefinitionFile(string name)
+        {
+            return Path.Combine(tools.GlobalOptions.Directories.GetTasksDirectory(), name + ".xml");
+        }
+
+        /// <summary>
+        /// Answers the modal forms that open next, one step each, from a timer of the UI thread as
+        /// a user would; a step returns false to wait for a later tick.
+        /// </summary>
+        static void Answer(params Func<Form, bool>[] steps)
+        {
+            int next = 0;
+            Form last = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                Form top = Application.OpenForms[Application.OpenForms.Count - 1];
+                if (top != last && !(top is FormConsole) && top.Visible && steps[next](top))
+                {
+                    last = top;
+                    if (++next == steps.Length)
+                        timer.Dispose();
+                }
+            };
+            timer.Start();
+        }
+
+        static Func<Form, bool> Reply(DialogResult result)
+        {
+            return form => { form.DialogResult = result; return true; };
         }
 
         static object Call(object target, string method, params object[] args)
@@ -142,6 +193,134 @@ namespace Tests
             Assert.True(sorter.Compare(early, late) < 0);
             sorter.Order = SortOrder.None;
             Assert.Equal(0, sorter.Compare(early, late));
+        }
+    
+        [Fact]
+        public void FriendlyTask_RunFromTheConsole_ShowsTheLaunchersStartAsLastRun()
+        {
+            TaskSettings settings = MakeFriendlyTask("friendly");
+            try
+            {
+                using (FormConsole form = new FormConsole())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    ListView list = TaskList(form);
+                    FormConsole.ListEntry entry = (FormConsole.ListEntry)Item(list, "friendly").Tag;
+                    Assert.Equal(DefinitionFile("friendly"), entry.taskConfigFileName);
+                    Assert.Equal("", Item(list, "friendly").SubItems[3].Text);
+
+                    form.SelectTask("friendly");
+                    Call(form, "itemRun_Click", null, EventArgs.Empty);
+                    for (int i = 0; i < 100 && new cliLib.CoTaskStatsReader().GetLastStart(settings.TaskId) == null; i++)
+                        Thread.Sleep(100);
+                    Call(form, "listViewTasks_KeyDown", list, new KeyEventArgs(Keys.F5));
+                    object lastStart = new cliLib.CoTaskStatsReader().GetLastStart(settings.TaskId);
+                    Assert.NotNull(lastStart);
+                    Assert.Equal(((DateTime)lastStart).ToString(), Item(list, "friendly").SubItems[3].Text);
+                }
+            }
+            finally
+            {
+                File.Delete(DefinitionFile("friendly"));
+            }
+        }
+
+        [Fact]
+        public void Edit_FriendlyTaskFromItsFile_OtherTaskAfterTheQuestion()
+        {
+            TaskSettings settings = MakeFriendlyTask("mine");
+            AddTask("theirs", new DailyTrigger { BeginDate = DateTime.Now.AddDays(2), Recurrence = 3 });
+            try
+            {
+                using (FormConsole form = new FormConsole())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    TaskSettings edited = null;
+                    Func<Form, bool> takeAndClose = f => { edited = ((AddTaskWizard)f).GetTaskSettings(); f.Close(); return true; };
+
+                    form.SelectTask("mine");
+                    Answer(takeAndClose);
+                    Call(form, "toolStripButtonEdit_Click", null, EventArgs.Empty);
+                    Assert.Equal(settings.TaskId, edited.TaskId);
+
+                    // Another program's task: "No" leaves it, "Yes" edits what the scheduler holds.
+                    form.SelectTask("theirs");
+                    edited = null;
+                    Answer(Reply(DialogResult.No));
+                    Call(form, "toolStripButtonEdit_Click", null, EventArgs.Empty);
+                    Assert.Null(edited);
+                    Answer(Reply(DialogResult.Yes), takeAndClose);
+                    Call(form, "toolStripButtonEdit_Click", null, EventArgs.Empty);
+                    Assert.Equal("theirs", edited.TaskName);
+                    Assert.Equal(3, ((DailyTrigger)edited.Trigger).Recurrence);
+                }
+            }
+            finally
+            {
+                File.Delete(DefinitionFile("mine"));
+            }
+        }
+
+        [Fact]
+        public void DetailsDeleteAndBuy_ShowTheirDialogs()
+        {
+            AddTask("one", new DailyTrigger { BeginDate = DateTime.Now.AddDays(1), Recurrence = 1 });
+            AddTask("two", new IdleTrigger());
+            AddTask("three", new IdleTrigger());
+            using (FormConsole form = new FormConsole())
+            {
+                form.Show();
+                Application.DoEvents();
+                ListView list = TaskList(form);
+
+                ListView details = null;
+                form.SelectTask("one");
+                Answer(f => { details = (ListView)f.Controls.Find("listViewDetails", true)[0]; f.Close(); return true; });
+                Call(form, "itemStatistics_Click", null, EventArgs.Empty);
+                Assert.Equal("Name", details.Items[0].Text);
+                Assert.Equal("one", details.Items[0].SubItems[1].Text);
+                Assert.Equal("about one", details.Items[1].SubItems[1].Text);
+                Assert.Equal(new Scheduler().ReadTask("one").NextRunTime.ToString(), details.Items[6].SubItems[1].Text);
+
+                // Each delete asks first: "No" keeps the task, "Yes" on two tasks deletes both.
+                Answer(Reply(DialogResult.No));
+                Call(form, "toolStripButtonDelete_Click", null, EventArgs.Empty);
+                Assert.Equal(3, list.Items.Count);
+                Item(list, "two").Selected = true;
+                Answer(Reply(DialogResult.Yes));
+                Call(form, "toolStripButtonDelete_Click", null, EventArgs.Empty);
+                Assert.Equal(new string[] { "three" }, Array.ConvertAll(new Scheduler().RegisteredTasks.ToArray(), t => t.Name));
+                Assert.Equal(1, list.Items.Count);
+
+                // Not activated: Buy now opens the activation dialog and stays.
+                ToolStripItem buy = ((ToolStrip)form.Controls.Find("toolStrip", true)[0]).Items["toolStripButtonBuy"];
+                Assert.True(buy.Available);
+                bool activation = false;
+                Answer(f => { activation = f is ActivationDialog; f.DialogResult = DialogResult.Cancel; return true; });
+                Call(form, "toolStripButtonBuy_Click", null, EventArgs.Empty);
+                Assert.True(activation);
+                Assert.True(buy.Available);
+            }
+        }
+
+        [Fact]
+        public void Layout_PlaceAndSizeAreKeptBetweenRuns()
+        {
+            using (FormConsole form = new FormConsole())
+            {
+                form.Show();
+                form.Location = new System.Drawing.Point(123, 87);
+                form.Size = new System.Drawing.Size(640, 480);
+                form.Close();
+            }
+            using (FormConsole form = new FormConsole())
+            {
+                form.Show();
+                Assert.Equal(new System.Drawing.Point(123, 87), form.Location);
+                Assert.Equal(new System.Drawing.Size(640, 480), form.Size);
+            }
         }
     }
 }

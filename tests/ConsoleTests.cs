@@ -13,6 +13,15 @@ using Scheduler = TaskScheduler.Common.TaskScheduler;
 namespace Tests
 {
     /// <summary>
+    /// The tasks folder is one environment variable, and under Mono a modal dialog hangs beside
+    /// another thread's forms: this collection runs alone, after the others.
+    /// </summary>
+    [CollectionDefinition("TaskStore", DisableParallelization = true)]
+    public class TaskStoreCollection
+    {
+    }
+
+    /// <summary>
     /// The console's task list and commands, reached the way a click reaches them, on tasks kept
     /// by the Task Scheduler stand-in in a temporary SCHEDULER_TASKS_DIR.
     /// </summary>
@@ -65,8 +74,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// Answers the modal forms that open next, one step each, from a timer of the UI thread as
-        /// a user would; a step returns false to wait for a later tick.
+        /// Answers the modal forms that open next (other test classes' forms are not modal), one
+        /// step each, from a timer of the UI thread as a user would.
         /// </summary>
         static void Answer(params Func<Form, bool>[] steps)
         {
@@ -75,12 +84,15 @@ namespace Tests
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
             {
-                Form top = Application.OpenForms[Application.OpenForms.Count - 1];
-                if (top != last && !(top is FormConsole) && top.Visible && steps[next](top))
+                foreach (Form form in Application.OpenForms)
                 {
-                    last = top;
-                    if (++next == steps.Length)
-                        timer.Dispose();
+                    if (form != last && form.Modal && form.Visible && steps[next](form))
+                    {
+                        last = form;
+                        if (++next == steps.Length)
+                            timer.Dispose();
+                        break;
+                    }
                 }
             };
             timer.Start();

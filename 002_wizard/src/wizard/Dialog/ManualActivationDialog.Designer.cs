@@ -54,7 +54,7 @@ namespace wizard.Dialog
             this.linkActivation.Location = new System.Drawing.Point(23, 76);
             this.linkActivation.Name = "linkActivation";
             this.linkActivation.Size = new System.Drawing.Size(115, 13);
-            this.linkActivation.TabIndex = 1;
+            this.linkActivation.TabIndex = 7;
             this.linkActivation.TabStop = true;
             this.linkActivation.Text = "Open the activation page";
             this.linkActivation.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkActivation_LinkClicked);
@@ -65,7 +65,7 @@ namespace wizard.Dialog
             this.labelRegNumber.Location = new System.Drawing.Point(23, 113);
             this.labelRegNumber.Name = "labelRegNumber";
             this.labelRegNumber.Size = new System.Drawing.Size(104, 13);
-            this.labelRegNumber.TabIndex = 2;
+            this.labelRegNumber.TabIndex = 1;
             this.labelRegNumber.Text = "Registration &number:";
             // 
             // textBoxRegNum
@@ -73,7 +73,7 @@ namespace wizard.Dialog
             this.textBoxRegNum.Location = new System.Drawing.Point(149, 110);
             this.textBoxRegNum.Name = "textBoxRegNum";
             this.textBoxRegNum.Size = new System.Drawing.Size(227, 20);
-            this.textBoxRegNum.TabIndex = 3;
+            this.textBoxRegNum.TabIndex = 2;
             // 
             // labelHwId
             // 
@@ -81,7 +81,7 @@ namespace wizard.Dialog
             this.labelHwId.Location = new System.Drawing.Point(23, 146);
             this.labelHwId.Name = "labelHwId";
             this.labelHwId.Size = new System.Drawing.Size(99, 13);
-            this.labelHwId.TabIndex = 4;
+            this.labelHwId.TabIndex = 3;
             this.labelHwId.Text = "Hardware &Identifier:";
             // 
             // textBoxHwId
@@ -90,7 +90,7 @@ namespace wizard.Dialog
             this.textBoxHwId.Name = "textBoxHwId";
             this.textBoxHwId.ReadOnly = true;
             this.textBoxHwId.Size = new System.Drawing.Size(227, 20);
-            this.textBoxHwId.TabIndex = 5;
+            this.textBoxHwId.TabIndex = 4;
             // 
             // labelActCode
             // 
@@ -98,7 +98,7 @@ namespace wizard.Dialog
             this.labelActCode.Location = new System.Drawing.Point(23, 179);
             this.labelActCode.Name = "labelActCode";
             this.labelActCode.Size = new System.Drawing.Size(86, 13);
-            this.labelActCode.TabIndex = 6;
+            this.labelActCode.TabIndex = 5;
             this.labelActCode.Text = "Activation &code:";
             // 
             // textBoxActCode
@@ -106,7 +106,7 @@ namespace wizard.Dialog
             this.textBoxActCode.Location = new System.Drawing.Point(149, 176);
             this.textBoxActCode.Name = "textBoxActCode";
             this.textBoxActCode.Size = new System.Drawing.Size(227, 20);
-            this.textBoxActCode.TabIndex = 7;
+            this.textBoxActCode.TabIndex = 6;
             // 
             // buttonOk
             // 

@@ -1,0 +1,178 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using TaskScheduler.Common;
+using tools;
+using wizard.Controls;
+using wizard.Dialog;
+using wizard.Task;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The wizard's frame: the walk from the welcome page to a saved task, the single instance and
+    /// the activation dialogs. Needs a display (Xvfb).
+    /// </summary>
+    [Collection("WinForms")]
+    public class WizardFrameTests
+    {
+        /// <summary>
+        /// Does act, then runs the UI until done() or the timeout; message boxes opened meanwhile
+        /// (also inside act) are closed and their texts collected.
+        /// </summary>
+        static string Pump(System.Action act, Func<bool> done, int timeoutMs)
+        {
+            string texts = "";
+            Stopwatch watch = Stopwatch.StartNew();
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.GetType().Name != "MessageBoxForm")
+                        continue;
+                    FieldInfo field = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    texts += (field != null ? field.GetValue(f) : f.Text) + "\n";
+                    f.Close();
+                    break;
+                }
+            };
+            timer.Start();
+            act();
+            while (!done() && watch.ElapsedMilliseconds < timeoutMs)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            timer.Dispose();
+            return texts;
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        static void Next(Form wizard)
+        {
+            Find<Button>(wizard, "btnNext").PerformClick();
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void Wizard_WalksFromWelcomeThroughAnEventAndAnActionToASavedTask()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "frame-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("SCHEDULER_TASKS_DIR", Path.Combine(dir, "scheduler"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(dir, "config"));
+            string messages;
+            AddTaskWizard wizard = new AddTaskWizard(false);
+            try
+            {
+                wizard.Show();
+                Application.DoEvents();
+                Next(wizard);                                   // welcome -> event
+
+                exListBox events = Find<exListBox>(wizard, "listEvents");
+                Assert.Equal(SchedulerEventMap.events.Length, events.Items.Count);
+                Next(wizard);                                   // nothing chosen: stays
+                Assert.Same(events, Find<exListBox>(wizard, "listEvents"));
+
+                events.SelectById((int)TaskEvent.WakeUp);
+                Next(wizard);                                   // event -> action
+                exListBox actions = Find<exListBox>(wizard, "listEvents");
+                Assert.Equal(SchedulerActionMap.actions.Length, actions.Items.Count);
+                actions.SelectById((int)TaskAction.TurnOffMonitor);
+                Next(wizard);                                   // action -> finish
+
+                Find<TextBox>(wizard, "textBoxName").Text = "Frame walk";
+                messages = Pump(() => Next(wizard), () => wizard.IsDisposed, 10000);   // finish
+            }
+            finally
+            {
+                if (!wizard.IsDisposed)
+                    wizard.Dispose();
+            }
+
+            Assert.Equal("", messages);
+            Assert.Equal(DialogResult.OK, wizard.DialogResult);
+            Assert.True(TaskSettings.TaskExists("Frame walk"));
+            TaskSettings saved = TaskSettings.Load(Path.Combine(
+                tools.GlobalOptions.Directories.GetTasksDirectory(), "Frame walk.xml"), "Frame walk");
+            Assert.IsType<WakeupTrigger>(saved.Trigger);
+            Assert.IsType<TurnOffMonitorAction>(saved.Action);
+        }
+
+        [Fact]
+        public void SecondCopyOfTheWizard_HandsOverToTheFirstAndExits()
+        {
+            // The test holds the claim of the wizard; a real second process must see it, reach the
+            // first copy's raise channel (a refused connection is reported on stderr) and exit
+            // without showing the activation dialog.
+            using (SingleProgramInstance first = new SingleProgramInstance("EA6ADF61-C1BB-44d3-9826-AB45A5CD7413"))
+            {
+                Assert.True(first.IsSingleInstance);
+                // CodeBase: the test runner may load a shadow copy.
+                string exe = new Uri(typeof(AddTaskWizard).Assembly.CodeBase).LocalPath;
+                Process second = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"")
+                    { UseShellExecute = false, RedirectStandardError = true });
+                bool exited = second.WaitForExit(15000);
+                if (!exited)
+                    second.Kill();
+                Assert.True(exited, "the second copy did not exit");
+                Assert.Equal(0, second.ExitCode);
+                Assert.Equal("", second.StandardError.ReadToEnd());
+            }
+        }
+
+        [Fact]
+        public void ActivationDialog_RefusesEmptyOrMalformedNumbers_AndTheLicenceServerRefusesAWellFormedOne()
+        {
+            cliLib.CoActivationHelperClass helper = new cliLib.CoActivationHelperClass();
+            string stored = helper.RegistrationNumber;
+            using (ActivationDialog dialog = new ActivationDialog(helper))
+            {
+                dialog.Show();
+                Application.DoEvents();
+                TextBox number = Find<TextBox>(dialog, "textBoxRegNum");
+                number.Text = " ";
+                Assert.False(dialog.ValidateData());
+                number.Text = "ABCDE-12345";
+                Assert.False(dialog.ValidateData());
+
+                number.Text = "ABCDE-12345-ABCDE-12345-ABCDE";
+                Button activate = Find<Button>(dialog, "buttonOk");
+                string messages = Pump(() => activate.PerformClick(), () => activate.Enabled, 20000);
+
+                // The stand-in answers with a SOAP fault: the failure is told, nothing is stored.
+                Assert.StartsWith("An error occurred while product activation", messages);
+                Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
+                Assert.Equal(stored, helper.RegistrationNumber);
+            }
+        }
+
+        [Fact]
+        public void ManualActivation_RefusesAnEmptyCodeAndACodeThatDoesNotValidate()
+        {
+            cliLib.CoActivationHelperClass helper = new cliLib.CoActivationHelperClass();
+            string stored = helper.RegistrationNumber;
+            using (ManualActivationDialog dialog = new ManualActivationDialog(helper))
+            {
+                dialog.Show();
+                Application.DoEvents();
+                Find<TextBox>(dialog, "textBoxRegNum").Text = "ABCDE-12345-ABCDE-12345-ABCDE";
+                Assert.False(dialog.ValidateData());
+
+                Find<TextBox>(dialog, "textBoxActCode").Text = "0123456789";
+                string messages = Pump(() => Find<Button>(dialog, "buttonOk").PerformClick(), () => true, 0);
+                Assert.StartsWith("Incorrect registration information", messages);
+                Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
+                Assert.Equal(stored, helper.RegistrationNumber);
+            }
+        }
+    }
+}

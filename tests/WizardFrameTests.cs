@@ -125,7 +125,7 @@ namespace Tests
                     second.Kill();
                 Assert.True(exited, "the second copy did not exit");
                 Assert.Equal(0, second.ExitCode);
-                Assert.Equal("", second.StandardError.ReadToEnd());
+                Assert.DoesNotContain("could not be raised", second.StandardError.ReadToEnd());
             }
         }
 

@@ -80,7 +80,7 @@ namespace tools
             }
             catch (SocketException ex)
             {
-                Console.Error.WriteLine(ex.Message);
+                Console.Error.WriteLine("The running copy could not be raised: " + ex.Message);
             }
         }
 

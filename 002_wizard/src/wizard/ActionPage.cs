@@ -135,6 +135,7 @@ namespace wizard
         {
             switch (id)
             {
+                case TaskAction.TurnOffComputer: return new TurnOffActionPage();
             }
             return null;
         }

@@ -1,0 +1,172 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using TaskScheduler.Common;
+using wizard.Dialog;
+using wizard.Task;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Each action through the wizard as it joins the pages: AddTaskWizard, the action page, the
+    /// action's own page, and the action it leaves in the task settings.
+    /// </summary>
+    public class ActionPagesTests
+    {
+        static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true)[0];
+        }
+
+        static T FindType<T>(Control root) where T : Control
+        {
+            foreach (Control c in root.Controls)
+            {
+                if (c is T)
+                    return (T)c;
+                T found = FindType<T>(c);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Shows the wizard, chooses the wake-up event (it has no page of its own), then the action,
+        /// and goes on to the action's page.
+        /// </summary>
+        static AddTaskWizard Open(TaskAction action)
+        {
+            AddTaskWizard wiz = new AddTaskWizard(false);
+            wiz.Show();
+            Application.DoEvents();
+            wiz.ForceNext();        // past the welcome page
+            Application.DoEvents();
+            FindType<ListPageControl>(wiz).SelectedId = (int)TaskEvent.WakeUp;
+            wiz.ForceNext();
+            Application.DoEvents();
+            FindType<ListPageControl>(wiz).SelectedId = (int)action;
+            wiz.ForceNext();
+            Application.DoEvents();
+            return wiz;
+        }
+
+        static TaskScheduler.Common.Action Next(AddTaskWizard wiz)
+        {
+            wiz.GetTaskSettings().Action = null;
+            wiz.ForceNext();
+            return wiz.GetTaskSettings().Action;
+        }
+
+        [Fact]
+        public void ShowMessageNeedsTextAndAnExistingSound()
+        {
+            using (AddTaskWizard wiz = Open(TaskAction.ShowMessage))
+            {
+                MsgShowPageControl page = FindType<MsgShowPageControl>(wiz);
+                Assert.Null(Next(wiz));     // no message text
+                page.MessageText = "Time to go";
+                page.SoundFile = Path.Combine(Path.GetTempPath(), "no-such-sound.wav");
+                Assert.Null(Next(wiz));
+                page.SoundFile = "";
+                MsgShowAction action = (MsgShowAction)Next(wiz);
+                Assert.Equal("Time to go", action.MessageText);
+                Assert.Equal("", action.SoundFile);
+            }
+        }
+
+        [Fact]
+        public void PlaySoundNeedsAnExistingFile()
+        {
+            string wav = Path.GetTempFileName();
+            using (AddTaskWizard wiz = Open(TaskAction.PlaySound))
+            {
+                PlaySoundPageControl page = FindType<PlaySoundPageControl>(wiz);
+                page.SoundFileName = wav + ".missing";
+                Assert.Null(Next(wiz));
+                page.SoundFileName = wav;
+                page.UseExternalPlayer = true;
+                PlaySoundAction action = (PlaySoundAction)Next(wiz);
+                Assert.Equal(wav, action.FileName);
+                Assert.True(action.UseExternalPlayer);
+            }
+            File.Delete(wav);
+        }
+
+        [Fact]
+        public void KillProcessByWindowTitleOrFromTheProcessList()
+        {
+            using (AddTaskWizard wiz = Open(TaskAction.KillProcess))
+            {
+                KillProcessPageControl page = FindType<KillProcessPageControl>(wiz);
+                Assert.Null(Next(wiz));     // no window title
+                page.WindowTitle = "Untitled - *";
+                page.WildcardsUse = true;
+                KillProcessAction byTitle = (KillProcessAction)Next(wiz);
+                Assert.True(byTitle.KillByWindowTitle);
+                Assert.Equal("Untitled - *", byTitle.WindowTitle);
+                Assert.True(byTitle.WildcardsUse);
+            }
+            using (AddTaskWizard wiz = Open(TaskAction.KillProcess))
+            {
+                Find<RadioButton>(wiz, "radioButtonByProcess").Checked = true;
+                Assert.Null(Next(wiz));     // no process
+
+                // The running processes come in the background; picking one gives its id.
+                ProcessesListView list = Find<ProcessesListView>(wiz, "listViewProcesses");
+                DateTime until = DateTime.Now.AddSeconds(20);
+                while (list.Items.Count == 0 && DateTime.Now < until)
+                    Application.DoEvents();
+                Assert.NotEmpty(list.Items);
+                list.Items[0].Selected = true;
+                Application.DoEvents();
+                KillProcessAction byId = (KillProcessAction)Next(wiz);
+                Assert.False(byId.KillByWindowTitle);
+                Assert.Equal(int.Parse(list.Items[0].SubItems[1].Text), byId.ProcessId);
+            }
+        }
+
+        [Fact]
+        public void TurnOffComputerAndMonitor()
+        {
+            using (AddTaskWizard wiz = Open(TaskAction.TurnOffComputer))
+            {
+                Find<RadioButton>(wiz, "radioButtonReboot").Checked = true;
+                TurnOffAction action = (TurnOffAction)Next(wiz);
+                Assert.Equal(TurnOffAction.TurnOffType.Restart, action.ActionType);
+                Assert.True(action.ShowConfirmation);
+            }
+            // No settings: the action page sets the action and goes on to the finish page.
+            using (AddTaskWizard wiz = Open(TaskAction.TurnOffMonitor))
+            {
+                Assert.IsType<TurnOffMonitorAction>(wiz.GetTaskSettings().Action);
+                Assert.NotNull(FindType<FinishPanel>(wiz));
+            }
+        }
+
+        [Fact]
+        public void EditModeShowsTheTasksAction()
+        {
+            TaskSettings settings = new TaskSettings();
+            settings.TaskName = "kill";
+            settings.Trigger = new WakeupTrigger();
+            KillProcessAction kill = new KillProcessAction();
+            kill.KillByWindowTitle = false;
+            kill.ProcessId = 4242;
+            settings.Action = kill;
+            using (AddTaskWizard wiz = new AddTaskWizard(settings, false))
+            {
+                wiz.Show();
+                Application.DoEvents();
+                wiz.ForceNext();        // event page, the task's event is chosen
+                Application.DoEvents();
+                wiz.ForceNext();        // action page, the task's action is chosen
+                Application.DoEvents();
+                KillProcessPageControl page = FindType<KillProcessPageControl>(wiz);
+                Assert.False(page.KillByWindowTitle);
+                Assert.Equal(4242, page.ProcessId);
+            }
+        }
+    }
+}

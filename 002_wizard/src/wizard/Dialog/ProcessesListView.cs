@@ -90,18 +90,20 @@ namespace wizard.Dialog
                 if (this.processFilter != null && !this.processFilter(proc))
                     continue;
 
-                string title = "";
+                // A process that ends meanwhile can no longer be read and is left out.
                 try
                 {
-                    title = proc.MainWindowTitle;
+                    string title = proc.MainWindowTitle;
+                    if (title == null)
+                        title = "";
+                    if (this.windowsOnly && title.Length == 0)
+                        continue;
+
+                    rows.Add(new string[] { proc.ProcessName, proc.Id.ToString(), title });
                 }
                 catch (Exception)
                 {
                 }
-                if (this.windowsOnly && string.IsNullOrEmpty(title))
-                    continue;
-
-                rows.Add(new string[] { proc.ProcessName, proc.Id.ToString(), title });
             }
             e.Result = rows;
         }

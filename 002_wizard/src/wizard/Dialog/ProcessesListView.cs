@@ -93,10 +93,11 @@ namespace wizard.Dialog
                 // A process that ends meanwhile can no longer be read and is left out.
                 try
                 {
-                    string title = proc.MainWindowTitle;
-                    if (title == null)
-                        title = "";
-                    if (this.windowsOnly && title.Length == 0)
+                    // A process without a main window has no title to show.
+                    string title = "";
+                    if (proc.MainWindowHandle != IntPtr.Zero)
+                        title = proc.MainWindowTitle;
+                    if (this.windowsOnly && string.IsNullOrEmpty(title))
                         continue;
 
                     rows.Add(new string[] { proc.ProcessName, proc.Id.ToString(), title });

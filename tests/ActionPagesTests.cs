@@ -168,5 +168,33 @@ namespace Tests
                 Assert.Equal(4242, page.ProcessId);
             }
         }
+
+        [Fact]
+        public void SynchronizeSubfoldersMustBeRelative()
+        {
+            string first = Path.GetTempPath();
+            using (SynchronizeAdvancedForm form = new SynchronizeAdvancedForm(first, first + "copy"))
+            {
+                FileSyncOptions options = new FileSyncOptions();
+                options.BackupsNumber = 2;
+                options.Subfolders = "";
+                form.Options = options;
+                form.Show();
+                Application.DoEvents();
+                Find<RadioButton>(form, "radioButtonSelected").Checked = true;
+                Button ok = Find<Button>(form, "buttonOk");
+                TextBox subfolders = Find<TextBox>(form, "textBoxSubfolders");
+                ok.PerformClick();      // no subfolders
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                subfolders.Text = "docs;" + Path.Combine(first, "music");
+                ok.PerformClick();      // a rooted path
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                subfolders.Text = "docs;music";
+                ok.PerformClick();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal("docs;music", form.Options.Subfolders);
+                Assert.Equal(2, form.Options.BackupsNumber);
+            }
+        }
     }
 }

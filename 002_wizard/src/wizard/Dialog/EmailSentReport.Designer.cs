@@ -63,6 +63,7 @@ namespace wizard.Dialog
             this.textBoxLog.Name = "textBoxLog";
             this.textBoxLog.Size = new System.Drawing.Size(453, 160);
             this.textBoxLog.TabIndex = 2;
+            this.textBoxLog.TabStop = false;
             this.textBoxLog.WordWrap = false;
             // 
             // buttonOK

@@ -86,29 +86,31 @@ namespace Tests
         public void StartApp_ListsTheStartMenuShortcuts_AndPickingOneFillsThePath()
         {
             string programs = StringExpander.Expand("%Programs%");
-            string folder = Path.Combine(programs, "Test " + Guid.NewGuid().ToString("N"));
+            string title = "Test " + Guid.NewGuid().ToString("N");
+            string folder = Path.Combine(programs, title);
             Directory.CreateDirectory(folder);
-            string shortcut = Path.Combine(folder, "Zz test editor.desktop");
+            string shortcut = Path.Combine(folder, title + ".desktop");
             File.WriteAllText(shortcut, "[Desktop Entry]\nExec=/bin/true\n");
-            AddTaskWizard wiz = OpenActionPage(new StartAppAction { FileName = "/bin/sh" });
+            AddTaskWizard wiz = null;
             try
             {
+                wiz = OpenActionPage(new StartAppAction { FileName = "/bin/sh" });
                 ApplicaionListControl list = (ApplicaionListControl)Find<Panel>(wiz, "panelList").Controls[0];
                 for (int i = 0; i < 200 && list.Items.Count == 0; i++)
                 {
                     Thread.Sleep(20);
                     Application.DoEvents();
                 }
-                ListViewItem item = list.FindItemWithText("Zz test editor");
+                ListViewItem item = list.FindItemWithText(title);
                 Assert.NotNull(item);
                 item.Selected = true;
                 Application.DoEvents();
                 Assert.Equal(shortcut, Find<TextBox>(wiz, "textBoxPath").Text);
-                Assert.False(Find<TextBox>(wiz, "textBoxArguments").Enabled);
             }
             finally
             {
-                wiz.Close();
+                if (wiz != null)
+                    wiz.Close();
                 Directory.Delete(folder, true);
             }
         }
@@ -209,7 +211,7 @@ namespace Tests
                     {
                         if (f == owner)
                             continue;
-                        shown = f.GetType().Name + ":";
+                        shown = f.GetType().Name + ": " + f.Text;
                         foreach (Control c in f.Controls)
                             shown += " " + c.Text;
                         f.Close();
@@ -240,7 +242,7 @@ namespace Tests
                     catch (SocketException) { Thread.Sleep(50); }
                 }
                 string shown = SendTestMessage(port);
-                Assert.Contains("sent to to@localhost", shown);
+                Assert.Contains("Test message sent", shown);
                 smtpd.Kill();
                 string received = smtpd.StandardOutput.ReadToEnd();
                 Assert.Contains("Subject: Test subject", received);

@@ -135,6 +135,9 @@ namespace wizard
         {
             switch (id)
             {
+                case TaskAction.StartApp: return new StartAppActionPage();
+                case TaskAction.SendMail: return new SendMailActionPage();
+                case TaskAction.SendNetworkMessage: return new NetMessageActionPage();
             }
             return null;
         }

@@ -170,6 +170,25 @@ namespace Tests
         }
 
         [Fact]
+        public void SynchronizeTwoDifferentFolders()
+        {
+            using (AddTaskWizard wiz = Open(TaskAction.FileSync))
+            {
+                SynchronizePageControl page = FindType<SynchronizePageControl>(wiz);
+                page.FirstFolder = @"C:\Data\";
+                page.SecondFolder = @"c:\data";
+                Assert.Null(Next(wiz));     // the same folder twice
+                page.SecondFolder = @"D:\Backup";
+                page.SyncDirection = FileSyncAction.Direction.SyncBoth;
+                FileSyncAction action = (FileSyncAction)Next(wiz);
+                Assert.Equal(@"C:\Data\", action.FirstFolder);
+                Assert.Equal(@"D:\Backup", action.SecondFolder);
+                Assert.Equal(FileSyncAction.Direction.SyncBoth, action.SyncDirection);
+                Assert.Equal(3, action.Options.BackupsNumber);
+            }
+        }
+
+        [Fact]
         public void SynchronizeSubfoldersMustBeRelative()
         {
             string first = Path.GetTempPath();

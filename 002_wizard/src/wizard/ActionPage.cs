@@ -139,6 +139,10 @@ namespace wizard
                 case TaskAction.PlaySound: return new PlaySoundActionPage();
                 case TaskAction.KillProcess: return new KillProcessActionPage();
                 case TaskAction.TurnOffComputer: return new TurnOffActionPage();
+                case TaskAction.FileSync: return new SynchronizeActionPage();
+                case TaskAction.StartApp: return new StartAppActionPage();
+                case TaskAction.SendMail: return new SendMailActionPage();
+                case TaskAction.SendNetworkMessage: return new NetMessageActionPage();
             }
             return null;
         }

@@ -135,7 +135,14 @@ namespace wizard
         {
             switch (id)
             {
+                case TaskAction.ShowMessage: return new MsgShowActionPage();
+                case TaskAction.PlaySound: return new PlaySoundActionPage();
+                case TaskAction.KillProcess: return new KillProcessActionPage();
                 case TaskAction.TurnOffComputer: return new TurnOffActionPage();
+                case TaskAction.FileSync: return new SynchronizeActionPage();
+                case TaskAction.StartApp: return new StartAppActionPage();
+                case TaskAction.SendMail: return new SendMailActionPage();
+                case TaskAction.SendNetworkMessage: return new NetMessageActionPage();
             }
             return null;
         }

@@ -5,10 +5,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Text;
-using System.Runtime.CompilerServices;
 using Microsoft.Win32;
-
-[assembly: InternalsVisibleTo("Tests")]
 
 namespace cliLib
 {
@@ -38,18 +35,6 @@ namespace cliLib
     public class CoActivationHelperClass : CoActivationHelper, IActivationHelper
     {
         const string cProductKey = "SOFTWARE\\Friendly Software\\Friendly Scheduler";
-
-        static bool s_activatedForTests = false;
-
-        /// <summary>
-        /// For tests only (internal, seen by the Tests assembly alone): a test's own call switches
-        /// Validate to "activated" to reach the activated branch of its caller. Nothing in the
-        /// programs calls it.
-        /// </summary>
-        internal static void SetActivatedForTests(bool activated)
-        {
-            s_activatedForTests = activated;
-        }
 
         public string RegistrationNumber
         {
@@ -89,7 +74,7 @@ namespace cliLib
 
         public int Validate(string regNumber, string hardwareId, string activationCode)
         {
-            return s_activatedForTests ? 1 : 0;
+            return 0;
         }
 
         static string GetValue(string name)

@@ -13,15 +13,6 @@ using Scheduler = TaskScheduler.Common.TaskScheduler;
 namespace Tests
 {
     /// <summary>
-    /// The tasks folder is one environment variable, and under Mono a modal dialog hangs beside
-    /// another thread's forms: this collection runs alone, after the others.
-    /// </summary>
-    [CollectionDefinition("TaskStore", DisableParallelization = true)]
-    public class TaskStoreCollection
-    {
-    }
-
-    /// <summary>
     /// The console's task list and commands, reached the way a click reaches them, on tasks kept
     /// by the Task Scheduler stand-in in a temporary SCHEDULER_TASKS_DIR.
     /// </summary>

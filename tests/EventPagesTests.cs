@@ -63,7 +63,11 @@ namespace Tests
         public void DailyAndContinuously()
         {
             using (AddTaskWizard wiz = Open(TaskEvent.Daily))
+            {
+                // A start days ahead is not checked against the end date while that is unused.
+                Find<DateTimePicker>(wiz, "datePickerBegin").Value = DateTime.Now.AddDays(3);
                 Assert.Equal(1, ((DailyTrigger)Next(wiz)).Recurrence);
+            }
 
             using (AddTaskWizard wiz = Open(TaskEvent.Continuously))
             {

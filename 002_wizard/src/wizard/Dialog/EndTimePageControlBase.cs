@@ -165,7 +165,7 @@ namespace wizard.Dialog
             {
                 endDateIncorrect = (EndDate <= startDate);
             }
-            if (endDateIncorrect)
+            if (checkBoxEndDate.Checked && endDateIncorrect)
             {
                 Balloon.Helper.ShowMessageBalloon(datePickerEnd, "Incorrect end date",
                                                     "Date of ending cannot be less than starting date", Balloon.TooltipIcon.Warning);

@@ -107,6 +107,52 @@ namespace Tests
             Assert.IsType<TurnOffMonitorAction>(saved.Action);
         }
 
+        /// <summary>
+        /// The key as the form gets it, with the focus on the control (found through GetFocus).
+        /// </summary>
+        static void Key(Form wizard, Control focused, Keys key)
+        {
+            focused.Focus();
+            Application.DoEvents();
+            typeof(AddTaskWizard).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(wizard, new object[] { key });
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void EnterBackspaceAndEscape_ActAsNextBackAndCancel_ExceptInTextBoxes()
+        {
+            AddTaskWizard wizard = new AddTaskWizard(false);
+            try
+            {
+                wizard.Show();
+                Application.DoEvents();
+                Next(wizard);                                   // welcome -> event
+                exListBox events = Find<exListBox>(wizard, "listEvents");
+                events.SelectById((int)TaskEvent.WakeUp);
+                Key(wizard, events, Keys.Return);               // event -> action
+                exListBox actions = Find<exListBox>(wizard, "listEvents");
+                Assert.NotSame(events, actions);
+                Key(wizard, actions, Keys.Back);                // action -> event
+                Assert.Same(events, Find<exListBox>(wizard, "listEvents"));
+                Key(wizard, events, Keys.Return);
+                actions.SelectById((int)TaskAction.TurnOffMonitor);
+                Key(wizard, actions, Keys.Return);              // action -> finish
+
+                TextBox name = Find<TextBox>(wizard, "textBoxName");
+                Key(wizard, name, Keys.Back);                   // left to the text box
+                Assert.Same(name, Find<TextBox>(wizard, "textBoxName"));
+                Assert.True(name.Visible);
+                Pump(() => Key(wizard, name, Keys.Escape), () => wizard.IsDisposed, 5000);
+                Assert.True(wizard.IsDisposed);
+            }
+            finally
+            {
+                if (!wizard.IsDisposed)
+                    wizard.Dispose();
+            }
+        }
+
         [Fact]
         public void SecondCopyOfTheWizard_HandsOverToTheFirstAndExits()
         {

@@ -6,8 +6,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
-using System.Runtime.InteropServices;
+using System.Xml.Linq;
 
 namespace TaskScheduler
 {
@@ -29,17 +30,35 @@ namespace TaskScheduler
         }
 
         /// <summary>
-        /// Only the local scheduler can be reached; any other computer is unreachable, as the host
-        /// reports it (RPC server unavailable).
+        /// Sets an attribute of the element (made when missing) of a stored task; nothing when the
+        /// task is gone.
         /// </summary>
-        internal static void CheckLocal(string computer)
+        internal static void Update(string file, string element, string attribute, object value)
         {
-            if (computer == null || computer.Length == 0)
-                return;
-            string name = computer.TrimStart('\\').ToLowerInvariant();
-            if (name == "localhost" || name == "127.0.0.1" || name == "." || name == Environment.MachineName.ToLowerInvariant())
-                return;
-            throw new COMException("The RPC server is unavailable.", unchecked((int)0x800706BA));
+            lock (Lock)
+            {
+                if (!File.Exists(file))
+                    return;
+                XElement task = XElement.Load(file);
+                if (task.Element(element) == null)
+                    task.Add(new XElement(element));
+                task.Element(element).SetAttributeValue(attribute, Convert.ToString(value, CultureInfo.InvariantCulture));
+                task.Save(file);
+            }
+        }
+
+        /// <summary>
+        /// An attribute of the Status element of a stored task, or null.
+        /// </summary>
+        internal static string Status(string file, string attribute)
+        {
+            lock (Lock)
+            {
+                if (!File.Exists(file))
+                    return null;
+                XElement status = XElement.Load(file).Element("Status");
+                return status == null ? null : (string)status.Attribute(attribute);
+            }
         }
 
         /// <summary>

@@ -6,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Xml;
 using System.Xml.Linq;
 
@@ -76,7 +75,7 @@ namespace TaskScheduler.Vista
         DateTime LastRunTime { get; }
         int LastTaskResult { get; }
         int NumberOfMissedRuns { get; }
-        bool Enabled { get; set; }
+        bool Enabled { set; }
         void Run(object parameters);
     }
 
@@ -94,15 +93,15 @@ namespace TaskScheduler.Vista
     {
         string Description { get; set; }
         string Author { get; set; }
-        string Date { get; set; }
+        string Date { get; }
     }
 
     public interface ITaskSettings
     {
-        bool Enabled { get; set; }
-        bool StartWhenAvailable { get; set; }
-        bool DisallowStartIfOnBatteries { get; set; }
-        bool StopIfGoingOnBatteries { get; set; }
+        bool Enabled { get; }
+        bool StartWhenAvailable { set; }
+        bool DisallowStartIfOnBatteries { set; }
+        bool StopIfGoingOnBatteries { set; }
     }
 
     public interface ITriggerCollection : IEnumerable
@@ -122,8 +121,8 @@ namespace TaskScheduler.Vista
     public interface IRepetitionPattern
     {
         string Duration { get; set; }
-        string Interval { get; set; }
-        bool StopAtDurationEnd { get; set; }
+        string Interval { set; }
+        bool StopAtDurationEnd { set; }
     }
 
     public interface ITimeTrigger : ITrigger { }
@@ -174,7 +173,7 @@ namespace TaskScheduler.Vista
     {
         string Path { get; set; }
         string Arguments { get; set; }
-        string WorkingDirectory { get; set; }
+        string WorkingDirectory { set; }
     }
 
     public interface IEmailAction : IAction
@@ -199,28 +198,20 @@ namespace TaskScheduler.Vista
     {
         string UserId { get; set; }
         _TASK_LOGON_TYPE LogonType { get; set; }
-        _TASK_RUNLEVEL RunLevel { get; set; }
+        _TASK_RUNLEVEL RunLevel { set; }
     }
 
     /// <summary>
-    /// The task service (ITaskService). Only the local computer is served; the folder is the root.
+    /// The task service (ITaskService) of the local computer; its one folder is the root.
     /// </summary>
     public class TaskSchedulerClass
     {
-        private bool connected;
-
         public void Connect(object serverName, object user, object domain, object password)
         {
-            TaskStore.CheckLocal(serverName as string);
-            connected = true;
         }
 
         public ITaskFolder GetFolder(string path)
         {
-            if (!connected)
-                throw new COMException("The Task Scheduler service is not connected.", unchecked((int)0x80041324));
-            if (path != null && path.Length != 0 && path != "\\")
-                throw new FileNotFoundException("The system cannot find the file specified.", path);
             return new TaskFolder();
         }
 
@@ -257,12 +248,6 @@ namespace TaskScheduler.Vista
         {
             string s = Get(name);
             return s == null ? empty : int.Parse(s, CultureInfo.InvariantCulture);
-        }
-
-        protected bool GetBool(string name, bool empty)
-        {
-            string s = Get(name);
-            return s == null ? empty : bool.Parse(s);
         }
 
         protected XElement Child(string name)
@@ -320,21 +305,11 @@ namespace TaskScheduler.Vista
 
         public IRegisteredTask RegisterTaskDefinition(string path, ITaskDefinition pDefinition, int flags, object userId, object password, _TASK_LOGON_TYPE logonType, object sddl)
         {
-            if (path == null || path.Trim('\\').Length == 0)
-                throw new ArgumentException("A task name is required.", "path");
             string name = path.TrimStart('\\');
             bool exists = File.Exists(FileOf(name));
-            if (exists && (flags & 4) == 0)
-                throw new COMException("Cannot create a file when that file already exists.", unchecked((int)0x800700B7));
-            if (!exists && (flags & 2) == 0)
-                throw new FileNotFoundException("The system cannot find the file specified.", path);
-            if (pDefinition.Actions.Count == 0)
-                throw new COMException("The task XML is missing a required element or attribute: Actions.", unchecked((int)0x80041319));
-
             XElement task = new XElement(((TaskDefinition)pDefinition).x);
             TaskDefinition definition = new TaskDefinition(task);
-            if (definition.RegistrationInfo.Date == null || definition.RegistrationInfo.Date.Length == 0)
-                definition.RegistrationInfo.Date = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
+            ((RegistrationInfo)definition.RegistrationInfo).Date = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
             string user = userId as string;
             if (user != null && user.Length != 0)
                 definition.Principal.UserId = user;
@@ -344,7 +319,6 @@ namespace TaskScheduler.Vista
             {
                 // an update keeps the run history of the task it replaces
                 XElement status = exists ? XElement.Load(FileOf(name)).Element("Status") : null;
-                task.SetElementValue("Status", null);
                 task.Add(status != null ? status : new XElement("Status", new XAttribute("LastTaskResult", SCHED_S_TASK_HAS_NOT_RUN)));
                 task.Save(FileOf(name));
             }
@@ -397,35 +371,12 @@ namespace TaskScheduler.Vista
 
         private void Update(string attribute, object value)
         {
-            lock (TaskStore.Lock)
-            {
-                if (!File.Exists(TaskFolder.FileOf(name)))
-                    return;
-                XElement task = XElement.Load(TaskFolder.FileOf(name));
-                XElement element = attribute == "Enabled" ? task.Element("Settings") : task.Element("Status");
-                if (element == null)
-                {
-                    element = new XElement(attribute == "Enabled" ? "Settings" : "Status");
-                    task.Add(element);
-                }
-                element.SetAttributeValue(attribute, Convert.ToString(value, CultureInfo.InvariantCulture));
-                task.Save(TaskFolder.FileOf(name));
-            }
-        }
-
-        private string Status(XElement task, string attribute)
-        {
-            XElement status = task.Element("Status");
-            return status == null || status.Attribute(attribute) == null ? null : status.Attribute(attribute).Value;
+            TaskStore.Update(TaskFolder.FileOf(name), attribute == "Enabled" ? "Settings" : "Status", attribute, value);
         }
 
         internal bool Hidden
         {
-            get
-            {
-                XElement settings = Load().Element("Settings");
-                return settings != null && settings.Attribute("Hidden") != null && bool.Parse(settings.Attribute("Hidden").Value);
-            }
+            get { return (bool?)Load().Element("Settings")?.Attribute("Hidden") == true; }
         }
 
         public string Name
@@ -461,8 +412,8 @@ namespace TaskScheduler.Vista
         {
             get
             {
-                string s = Status(Load(), "LastRunTime");
-                return s == null ? DateTime.MinValue : DateTime.Parse(s, CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.RoundtripKind);
+                string s = TaskStore.Status(TaskFolder.FileOf(name), "LastRunTime");
+                return s == null ? DateTime.MinValue : DateTime.Parse(s, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
             }
         }
 
@@ -470,7 +421,7 @@ namespace TaskScheduler.Vista
         {
             get
             {
-                string s = Status(Load(), "LastTaskResult");
+                string s = TaskStore.Status(TaskFolder.FileOf(name), "LastTaskResult");
                 return s == null ? 0 : int.Parse(s, CultureInfo.InvariantCulture);
             }
         }
@@ -483,24 +434,18 @@ namespace TaskScheduler.Vista
         {
             get
             {
-                XElement task = Load();
-                TaskDefinition definition = new TaskDefinition(task);
+                TaskDefinition definition = new TaskDefinition(Load());
                 if (!definition.Settings.Enabled)
                     return 0;
-                DateTime since = DateTime.Now;
-                string registered = definition.RegistrationInfo.Date;
-                if (registered != null && registered.Length != 0)
-                    since = DateTime.Parse(registered, CultureInfo.InvariantCulture);
-                string lastRun = Status(task, "LastRunTime");
-                if (lastRun != null && DateTime.Parse(lastRun, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind) > since)
-                    since = DateTime.Parse(lastRun, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
+                DateTime since = DateTime.Parse(definition.RegistrationInfo.Date, CultureInfo.InvariantCulture);
+                if (LastRunTime > since)
+                    since = LastRunTime;
                 return Recurrence.CountBetween(definition.TriggerCollection.Recurrences, since, DateTime.Now);
             }
         }
 
         public bool Enabled
         {
-            get { return new TaskDefinition(Load()).Settings.Enabled; }
             set { Update("Enabled", value ? "true" : "false"); }
         }
 
@@ -509,11 +454,10 @@ namespace TaskScheduler.Vista
         /// </summary>
         public void Run(object parameters)
         {
-            foreach (IAction action in new TaskDefinition(Load()).Actions)
+            foreach (Action exec in new TaskDefinition(Load()).Actions)
             {
-                if (action.Type != _TASK_ACTION_TYPE.TASK_ACTION_EXEC)
+                if (exec.Type != _TASK_ACTION_TYPE.TASK_ACTION_EXEC)
                     continue;
-                IExecAction exec = (IExecAction)action;
                 Update("LastRunTime", DateTime.Now.ToString("o", CultureInfo.InvariantCulture));
                 Update("LastTaskResult", SCHED_S_TASK_RUNNING);
                 int result = TaskStore.Start(exec.Path, exec.Arguments, exec.WorkingDirectory, delegate(int code) { Update("LastTaskResult", code); });
@@ -594,25 +538,21 @@ namespace TaskScheduler.Vista
 
         public bool Enabled
         {
-            get { return GetBool("Enabled", true); }
-            set { Set("Enabled", value); }
+            get { return Get("Enabled") == null || bool.Parse(Get("Enabled")); }
         }
 
         public bool StartWhenAvailable
         {
-            get { return GetBool("StartWhenAvailable", false); }
             set { Set("StartWhenAvailable", value); }
         }
 
         public bool DisallowStartIfOnBatteries
         {
-            get { return GetBool("DisallowStartIfOnBatteries", true); }
             set { Set("DisallowStartIfOnBatteries", value); }
         }
 
         public bool StopIfGoingOnBatteries
         {
-            get { return GetBool("StopIfGoingOnBatteries", true); }
             set { Set("StopIfGoingOnBatteries", value); }
         }
     }
@@ -635,7 +575,6 @@ namespace TaskScheduler.Vista
 
         public _TASK_RUNLEVEL RunLevel
         {
-            get { return (_TASK_RUNLEVEL)GetInt("RunLevel", 0); }
             set { Set("RunLevel", (int)value); }
         }
     }
@@ -802,7 +741,7 @@ namespace TaskScheduler.Vista
                 r.DaysOfMonth = DaysOfMonth;
                 r.Months = MonthsOfYear;
                 r.Weeks = WeeksOfMonth;
-                IRepetitionPattern repetition = Repetition;
+                RepetitionPattern repetition = new RepetitionPattern(Child("Repetition"));
                 if (repetition.Interval != null && repetition.Interval.Length != 0)
                     r.RepeatEvery = XmlConvert.ToTimeSpan(repetition.Interval);
                 if (repetition.Duration != null && repetition.Duration.Length != 0)
@@ -839,7 +778,6 @@ namespace TaskScheduler.Vista
 
         public bool StopAtDurationEnd
         {
-            get { return GetBool("StopAtDurationEnd", false); }
             set { Set("StopAtDurationEnd", value); }
         }
     }

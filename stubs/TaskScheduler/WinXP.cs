@@ -66,7 +66,6 @@ namespace TaskScheduler.WinXP
 
         public ScheduledTasks(string computer)
         {
-            TaskStore.CheckLocal(computer);
         }
 
         internal static string Bare(string name)
@@ -139,7 +138,6 @@ namespace TaskScheduler.WinXP
         private string creator;
         private string accountName = "";
         private bool maxRunTimeLimited = true;
-        private bool closed;
 
         internal Task(string name, XElement job)
         {
@@ -186,35 +184,29 @@ namespace TaskScheduler.WinXP
             }
         }
 
-        private void CheckOpen()
-        {
-            if (closed)
-                throw new ObjectDisposedException(name);
-        }
-
         public string Name { get { return name; } }
         public string Comment { get { return comment; } set { comment = value; } }
         public TaskFlags Flags { get { return flags; } set { flags = value; } }
         public TriggerList Triggers { get { return triggers; } }
         public string ApplicationName { get { return applicationName; } set { applicationName = value; } }
         public string Parameters { get { return parameters; } set { parameters = value; } }
-        public string WorkingDirectory { get { return workingDirectory; } set { workingDirectory = value; } }
+        public string WorkingDirectory { set { workingDirectory = value; } }
         public object Tag { get { return tag; } set { tag = value; } }
         public string Creator { get { return creator; } }
         public string AccountName { get { return accountName; } }
-        public bool MaxRunTimeLimited { get { return maxRunTimeLimited; } set { maxRunTimeLimited = value; } }
+        public bool MaxRunTimeLimited { set { maxRunTimeLimited = value; } }
 
         /// <summary>
         /// Exit code of the most recent run (0 when it has not run).
         /// </summary>
         public int ExitCode
         {
-            get { return Status("ExitCode") == null ? 0 : int.Parse(Status("ExitCode"), CultureInfo.InvariantCulture); }
+            get { string s = TaskStore.Status(ScheduledTasks.FileOf(name), "ExitCode"); return s == null ? 0 : int.Parse(s, CultureInfo.InvariantCulture); }
         }
 
         public DateTime MostRecentRunTime
         {
-            get { return Status("MostRecentRunTime") == null ? DateTime.MinValue : DateTime.Parse(Status("MostRecentRunTime"), CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind); }
+            get { string s = TaskStore.Status(ScheduledTasks.FileOf(name), "MostRecentRunTime"); return s == null ? DateTime.MinValue : DateTime.Parse(s, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind); }
         }
 
         public DateTime NextRunTime
@@ -241,23 +233,15 @@ namespace TaskScheduler.WinXP
 
         public void Save()
         {
-            CheckOpen();
-            lock (TaskStore.Lock)
-            {
-                XElement job = Job;
-                // the run history stays with the stored job
-                if (File.Exists(ScheduledTasks.FileOf(name)))
-                    job.Add(XElement.Load(ScheduledTasks.FileOf(name)).Elements("Status"));
-                job.Save(ScheduledTasks.FileOf(name));
-            }
+            Save(name);
         }
 
         /// <summary>
-        /// Saves the task as a new job of that name; the old one stays.
+        /// Saves the task as a job of that name, with the run history of the stored one; an old
+        /// job of another name stays.
         /// </summary>
         public void Save(string newName)
         {
-            CheckOpen();
             string oldFile = ScheduledTasks.FileOf(name);
             name = ScheduledTasks.Bare(newName);
             lock (TaskStore.Lock)
@@ -274,16 +258,17 @@ namespace TaskScheduler.WinXP
         /// </summary>
         public void Run()
         {
-            CheckOpen();
             UpdateStatus("MostRecentRunTime", DateTime.Now.ToString("o", CultureInfo.InvariantCulture));
             int result = TaskStore.Start(applicationName, parameters, workingDirectory, delegate(int code) { UpdateStatus("ExitCode", code); });
             if (result != 0)
                 UpdateStatus("ExitCode", result);
         }
 
+        /// <summary>
+        /// Nothing is held open: every change is written by Save.
+        /// </summary>
         public void Close()
         {
-            closed = true;
         }
 
         public void Dispose()
@@ -291,29 +276,9 @@ namespace TaskScheduler.WinXP
             Close();
         }
 
-        private string Status(string attribute)
-        {
-            lock (TaskStore.Lock)
-            {
-                if (!File.Exists(ScheduledTasks.FileOf(name)))
-                    return null;
-                XElement status = XElement.Load(ScheduledTasks.FileOf(name)).Element("Status");
-                return status == null ? null : (string)status.Attribute(attribute);
-            }
-        }
-
         private void UpdateStatus(string attribute, object value)
         {
-            lock (TaskStore.Lock)
-            {
-                if (!File.Exists(ScheduledTasks.FileOf(name)))
-                    return;
-                XElement job = XElement.Load(ScheduledTasks.FileOf(name));
-                if (job.Element("Status") == null)
-                    job.Add(new XElement("Status"));
-                job.Element("Status").SetAttributeValue(attribute, Convert.ToString(value, CultureInfo.InvariantCulture));
-                job.Save(ScheduledTasks.FileOf(name));
-            }
+            TaskStore.Update(ScheduledTasks.FileOf(name), "Status", attribute, value);
         }
     }
 
@@ -344,13 +309,13 @@ namespace TaskScheduler.WinXP
         private DateTime beginDate = DateTime.Today;
         private DateTime endDate = DateTime.MinValue;
         private int intervalMinutes;
-        private int durationMinutes;
+        internal int durationMinutes;
 
         public DateTime BeginDate { get { return beginDate; } set { beginDate = value.Date; } }
         public DateTime EndDate { get { return endDate; } set { endDate = value.Date; } }
         public bool HasEndDate { get { return endDate != DateTime.MinValue; } }
         public int IntervalMinutes { get { return intervalMinutes; } set { intervalMinutes = value; } }
-        public int DurationMinutes { get { return durationMinutes; } set { durationMinutes = value; } }
+        public int DurationMinutes { set { durationMinutes = value; } }
 
         /// <summary>
         /// The run times, or null for an event trigger.
@@ -443,7 +408,7 @@ namespace TaskScheduler.WinXP
                 foreach (int day in days)
                     r.DaysOfMonth |= 1 << (day - 1);
                 r.RepeatEvery = TimeSpan.FromMinutes(IntervalMinutes);
-                r.RepeatFor = TimeSpan.FromMinutes(DurationMinutes);
+                r.RepeatFor = TimeSpan.FromMinutes(durationMinutes);
                 return r;
             }
         }

@@ -84,10 +84,6 @@ namespace cliLib
             {
                 if (useMAPI)
                     throw new InvalidOperationException("MAPI is not available on this machine.");
-                if (serverAddress.Trim().Length == 0)
-                    throw new InvalidOperationException("No SMTP server is specified.");
-                if (senderAddress.Trim().Length == 0)
-                    throw new InvalidOperationException("No sender address is specified.");
 
                 using (MailMessage message = new MailMessage())
                 {

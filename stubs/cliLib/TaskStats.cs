@@ -24,7 +24,10 @@ namespace cliLib
     {
         public object GetLastStart(string taskId)
         {
-            return TaskStatsStore.ReadLastStart(taskId);
+            string file = TaskStatsStore.FileOf(taskId);
+            if (!File.Exists(file))
+                return null;
+            return DateTime.Parse(File.ReadAllText(file), CultureInfo.InvariantCulture);
         }
     }
 
@@ -36,45 +39,19 @@ namespace cliLib
     /// </summary>
     public static class TaskStatsStore
     {
-        public const string cFolderVariable = "SCHEDULER_STATS_DIR";
-        const string cExtension = ".laststart";
-
-        public static string Folder
-        {
-            get
-            {
-                string folder = Environment.GetEnvironmentVariable(cFolderVariable);
-                if (!string.IsNullOrEmpty(folder))
-                    return folder;
-                return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
-                    "Friendly Software", "Friendly Scheduler", "Stats");
-            }
-        }
-
         public static void RecordStart(string taskId, DateTime time)
         {
-            Directory.CreateDirectory(Folder);
+            Directory.CreateDirectory(Path.GetDirectoryName(FileOf(taskId)));
             File.WriteAllText(FileOf(taskId), time.ToString("o", CultureInfo.InvariantCulture));
         }
 
-        public static object ReadLastStart(string taskId)
+        internal static string FileOf(string taskId)
         {
-            string file = FileOf(taskId);
-            if (!File.Exists(file))
-                return null;
-            return DateTime.Parse(File.ReadAllText(file).Trim(), CultureInfo.InvariantCulture,
-                DateTimeStyles.RoundtripKind).ToLocalTime();
-        }
-
-        /// <summary>
-        /// A task id is a file name; one that could leave the folder is refused.
-        /// </summary>
-        static string FileOf(string taskId)
-        {
-            if (string.IsNullOrEmpty(taskId) || taskId.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0
-                || taskId.IndexOfAny(new char[] { '/', '\\' }) >= 0 || taskId.StartsWith("."))
-                throw new ArgumentException("Invalid task id: " + taskId);
-            return Path.Combine(Folder, taskId + cExtension);
+            string folder = Environment.GetEnvironmentVariable("SCHEDULER_STATS_DIR");
+            if (string.IsNullOrEmpty(folder))
+                folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
+                    "Friendly Software", "Friendly Scheduler", "Stats");
+            return Path.Combine(folder, taskId + ".laststart");
         }
     }
 }

@@ -11,36 +11,12 @@ namespace launcher
     {
         /// <summary>
         /// &lt;id&gt; -run "&lt;file&gt;" | &lt;id&gt; -startup -run "&lt;file&gt;" | &lt;id&gt; -schedule "&lt;file&gt;" |
-        /// &lt;id&gt; [-exttrigger] -update "&lt;file&gt;". Exit code 0, or 1 for a command line it does not
-        /// know.
+        /// &lt;id&gt; [-exttrigger] -update "&lt;file&gt;". Only a run has something to record.
         /// </summary>
-        static int Main(string[] args)
+        static void Main(string[] args)
         {
-            if (args.Length < 3)
-                return Usage();
-            string taskId = args[0];
-            for (int i = 1; i < args.Length - 2; ++i)
-            {
-                if (args[i] != "-startup" && args[i] != "-exttrigger")
-                    return Usage();
-            }
-            switch (args[args.Length - 2])
-            {
-                case "-run":
-                    TaskStatsStore.RecordStart(taskId, DateTime.Now);
-                    return 0;
-                case "-schedule":
-                case "-update":
-                    return 0;
-                default:
-                    return Usage();
-            }
-        }
-
-        static int Usage()
-        {
-            Console.Error.WriteLine("usage: launcher <id> [-startup] -run|-schedule|[-exttrigger] -update \"<task file>\"");
-            return 1;
+            if (args.Length >= 3 && args[args.Length - 2] == "-run")
+                TaskStatsStore.RecordStart(args[0], DateTime.Now);
         }
     }
 }

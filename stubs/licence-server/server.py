@@ -9,7 +9,6 @@ Each request is logged to ${TMPDIR:-/tmp}/scheduler-stubs/licence-server.log.
 Usage: server.py [port]   (binds to 127.0.0.1, port 8732 by default)
 """
 import os
-import re
 import sys
 import time
 from http.server import BaseHTTPRequestHandler, HTTPServer
@@ -35,22 +34,16 @@ def log(line):
 
 
 class Handler(BaseHTTPRequestHandler):
-    def refuse(self):
-        length = int(self.headers.get("Content-Length") or 0)
-        body = self.rfile.read(length).decode("utf-8", "replace") if length else ""
+    def do_POST(self):
+        self.rfile.read(int(self.headers.get("Content-Length") or 0))
         action = (self.headers.get("SOAPAction") or "").strip('"')
-        regnum = re.search(r"<(?:\w+:)?strRegNumber>([^<]*)<", body)
-        log("%s %s %s regnumber=%s: refused" % (self.command, self.path, action or "-",
-                                                regnum.group(1) if regnum else "-"))
+        log("%s %s %s: refused" % (self.command, self.path, action or "-"))
         data = FAULT.format(text=escape(REASON), message=quoteattr(REASON)).encode("utf-8")
         self.send_response(500)
         self.send_header("Content-Type", "text/xml; charset=utf-8")
         self.send_header("Content-Length", str(len(data)))
         self.end_headers()
         self.wfile.write(data)
-
-    do_POST = refuse
-    do_GET = refuse
 
     def log_message(self, fmt, *args):
         pass

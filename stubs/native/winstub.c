@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Windows API DLLs (user32, advapi32, kernel32, PowrProf) and for the product's
  * own native cli.dll, as far as the wizard's [DllImport]s call them on its jobs' paths
- * (AddTaskWizard.cs, Logon.cs, PowerOptions.cs, WindowHelper/Window.cs). Built by
+ * (AddTaskWizard.cs, Logon.cs, PowerOptions.cs, ListViewXP.cs, VistaSecurity.cs). Built by
  * 002_wizard/wizard.csproj into out/libwinstub.so and mapped there by the <dllmap> entries of
  * 002_wizard/app.config (out/wizard.exe.config).
  *
@@ -10,8 +10,6 @@
  */
 #define _GNU_SOURCE
 #include <crypt.h>
-#include <ctype.h>
-#include <errno.h>
 #include <pwd.h>
 #include <shadow.h>
 #include <stdio.h>
@@ -80,19 +78,11 @@ EXPORT void *GetFocus(void)
 	return *(void **)mono_object_unbox(result);
 }
 
-/* Window.cs and the list view's / button's messages: nothing here answers window messages. */
+/* The list view's extended styles and the button's shield: nothing here answers window messages. */
 EXPORT int SendMessage(void *hWnd, int msg, int wParam, void *lParam)
 {
 	return 0;
 }
-
-EXPORT BOOL ShowWindowAsync(void *hWnd, int nCmdShow) { return 1; }
-EXPORT BOOL SetForegroundWindow(void *hWnd) { return 1; }
-EXPORT BOOL IsIconic(void *hWnd) { return 0; }
-EXPORT BOOL IsZoomed(void *hWnd) { return 0; }
-EXPORT void *GetForegroundWindow(void) { return NULL; }
-EXPORT void *GetWindowThreadProcessId(void *hWnd, void *processId) { return NULL; }
-EXPORT void *AttachThreadInput(void *idAttach, void *idAttachTo, int fAttach) { return (void *)1; }
 
 /* ---- advapi32 / kernel32 --------------------------------------------------------------- */
 
@@ -142,12 +132,11 @@ static int check_account(const char *domain, const char *user, const char *passw
 EXPORT BOOL LogonUser(const char *user, const char *domain, const char *password,
                       int logonType, int logonProvider, void **token)
 {
-	static long next_token = 0x100;
 	if (!check_account(domain, user, password)) {
 		last_error = ERROR_LOGON_FAILURE;
 		return 0;
 	}
-	*token = (void *)__atomic_add_fetch(&next_token, 4, __ATOMIC_RELAXED);
+	*token = (void *)1;
 	last_error = ERROR_SUCCESS;
 	return 1;
 }

@@ -56,7 +56,7 @@ namespace TaskScheduler.WinXP
     }
 
     /// <summary>
-    /// The scheduled tasks of a computer; only the local one can be reached.
+    /// The scheduled tasks of this computer (the adaptor names no other).
     /// </summary>
     public class ScheduledTasks
     {

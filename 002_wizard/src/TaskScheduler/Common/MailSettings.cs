@@ -110,14 +110,8 @@ namespace TaskScheduler.Common
 			}
 		}
 
-		/// <summary>
-		/// Creates the folder of the file when it is missing.
-		/// </summary>
 		public void Save(string path)
 		{
-			string folder = Path.GetDirectoryName(path);
-			if (folder.Length != 0 && !Directory.Exists(folder))
-				Directory.CreateDirectory(folder);
 			XmlSerializer serializer = new XmlSerializer(typeof(MailSettings));
 			using (StreamWriter writer = new StreamWriter(path))
 			{

@@ -60,13 +60,10 @@ namespace wizard.Dialog
             this.listViewMacros.Location = new System.Drawing.Point(15, 25);
             this.listViewMacros.MultiSelect = false;
             this.listViewMacros.Name = "listViewMacros";
-            this.listViewMacros.ShowItemToolTips = true;
             this.listViewMacros.Size = new System.Drawing.Size(507, 244);
             this.listViewMacros.TabIndex = 1;
             this.listViewMacros.UseCompatibleStateImageBehavior = false;
             this.listViewMacros.View = System.Windows.Forms.View.Details;
-            this.listViewMacros.SelectedIndexChanged += new System.EventHandler(this.listViewMacros_SelectedIndexChanged);
-            this.listViewMacros.DoubleClick += new System.EventHandler(this.listViewMacros_DoubleClick);
             // 
             // columnMacro
             // 

@@ -57,19 +57,5 @@ namespace wizard.Dialog
             ListViewItem item = listViewMacros.Items.Add("%" + name + "%");
             item.SubItems.Add(description);
         }
-
-        private void listViewMacros_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            buttonOK.Enabled = listViewMacros.SelectedItems.Count != 0;
-        }
-
-        private void listViewMacros_DoubleClick(object sender, EventArgs e)
-        {
-            if (listViewMacros.SelectedItems.Count != 0)
-            {
-                DialogResult = DialogResult.OK;
-                Close();
-            }
-        }
     }
 }

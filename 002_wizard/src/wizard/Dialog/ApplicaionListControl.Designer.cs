@@ -49,7 +49,6 @@ namespace wizard.Dialog
             this.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
             this.HideSelection = false;
             this.MultiSelect = false;
-            this.ShowItemToolTips = true;
             this.Sorting = System.Windows.Forms.SortOrder.None;
             this.UseCompatibleStateImageBehavior = false;
             this.View = System.Windows.Forms.View.Details;

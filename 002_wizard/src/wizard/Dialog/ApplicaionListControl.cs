@@ -124,7 +124,6 @@ namespace wizard.Dialog
                 item.shortcut = app.Value;
                 ListViewItem lvi = Items.Add(app.Key);
                 lvi.Tag = item;
-                lvi.ToolTipText = app.Value;
             }
             EndUpdate();
         }

@@ -57,7 +57,7 @@ namespace wizard.Dialog
             this.radioButtonSMTP.TabStop = true;
             this.radioButtonSMTP.Text = "Send through an &SMTP server";
             this.radioButtonSMTP.UseVisualStyleBackColor = true;
-            this.radioButtonSMTP.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
+            this.radioButtonSMTP.CheckedChanged += new System.EventHandler(this.option_CheckedChanged);
             // 
             // labelServer
             // 
@@ -116,7 +116,7 @@ namespace wizard.Dialog
             this.checkBoxAuthorization.TabIndex = 7;
             this.checkBoxAuthorization.Text = "The server requires &authorization";
             this.checkBoxAuthorization.UseVisualStyleBackColor = true;
-            this.checkBoxAuthorization.CheckedChanged += new System.EventHandler(this.checkBoxAuthorization_CheckedChanged);
+            this.checkBoxAuthorization.CheckedChanged += new System.EventHandler(this.option_CheckedChanged);
             // 
             // labelUser
             // 
@@ -160,7 +160,7 @@ namespace wizard.Dialog
             this.radioButtonMAPI.TabIndex = 12;
             this.radioButtonMAPI.Text = "Send through the &MAPI mail client";
             this.radioButtonMAPI.UseVisualStyleBackColor = true;
-            this.radioButtonMAPI.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
+            this.radioButtonMAPI.CheckedChanged += new System.EventHandler(this.option_CheckedChanged);
             // 
             // EmailSettingPageControl
             // 

@@ -119,12 +119,7 @@ namespace wizard.Dialog
             textBoxPassword.Enabled = textBoxUser.Enabled;
         }
 
-        private void radioButton_CheckedChanged(object sender, EventArgs e)
-        {
-            UpdateControls();
-        }
-
-        private void checkBoxAuthorization_CheckedChanged(object sender, EventArgs e)
+        private void option_CheckedChanged(object sender, EventArgs e)
         {
             UpdateControls();
         }

@@ -50,7 +50,6 @@ namespace wizard.Dialog
             this.textBoxHotKey.Size = new System.Drawing.Size(235, 20);
             this.textBoxHotKey.TabIndex = 2;
             this.textBoxHotKey.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textBoxHotKey_KeyDown);
-            this.textBoxHotKey.KeyUp += new System.Windows.Forms.KeyEventHandler(this.textBoxHotKey_KeyUp);
             // 
             // HotKeyPageControl
             // 

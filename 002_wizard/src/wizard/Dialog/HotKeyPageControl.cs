@@ -90,9 +90,8 @@ namespace wizard.Dialog
             }
             else if (e.KeyCode == Keys.ShiftKey || e.KeyCode == Keys.ControlKey || e.KeyCode == Keys.Menu)
             {
-                // A modifier alone is shown while held, but is no hot-key yet.
-                hotKey = Keys.None;
-                hotKeyModifiers = e.Modifiers;
+                // A modifier alone is no hot-key yet.
+                return;
             }
             else
             {
@@ -100,16 +99,6 @@ namespace wizard.Dialog
                 hotKeyModifiers = e.Modifiers;
             }
             ShowHotKey();
-        }
-
-        private void textBoxHotKey_KeyUp(object sender, KeyEventArgs e)
-        {
-            // Releasing the modifiers without a key leaves the field empty again.
-            if (hotKey == Keys.None)
-            {
-                hotKeyModifiers = Keys.None;
-                ShowHotKey();
-            }
         }
     }
 }

@@ -16,7 +16,7 @@ namespace wizard.Dialog
         /// Starts with the settings the mail page holds (the last ones used).
         /// </summary>
         public EmailSettingPageControl(SendMailPageControl mailPage)
-            : this(!mailPage.StartupTriggerUsed && tools.CheckMAPI.MAPIAvailable(), mailPage.StartupTriggerUsed)
+            : this(tools.CheckMAPI.MAPIAvailable(), mailPage.StartupTriggerUsed)
         {
             Advanced = mailPage.Advanced;
         }

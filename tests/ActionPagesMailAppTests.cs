@@ -4,13 +4,13 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 using System.Windows.Forms;
 using TaskScheduler.Common;
 using wizard;
 using wizard.Dialog;
 using wizard.Task;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -29,28 +29,18 @@ namespace Tests
             settings.TaskName = "action pages test";
             settings.Trigger = new IdleTrigger();
             settings.Action = action;
-            AddTaskWizard wiz = new AddTaskWizard(settings, false);
-            wiz.Show();
-            Application.DoEvents();
-            wiz.ForceNext();    // event page -> action page
-            Application.DoEvents();
-            wiz.ForceNext();    // action page -> the action's page
-            Application.DoEvents();
+            AddTaskWizard wiz = Wizard(settings);
+            Next(wiz);      // event page -> action page
+            Next(wiz);      // action page -> the action's page
             return wiz;
-        }
-
-        static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
         }
 
         /// <summary>
         /// Next, and whether the wizard left the page of this control.
         /// </summary>
-        static bool Next(AddTaskWizard wiz, Control onPage)
+        static bool Left(AddTaskWizard wiz, Control onPage)
         {
-            wiz.ForceNext();
-            Application.DoEvents();
+            Next(wiz);
             return onPage.FindForm() != wiz;
         }
 
@@ -65,13 +55,13 @@ namespace Tests
                 Assert.Equal("-c true", Find<TextBox>(wiz, "textBoxArguments").Text);
 
                 path.Text = "  ";
-                Assert.False(Next(wiz, path));
+                Assert.False(Left(wiz, path));
                 path.Text = "/no/such/program";
-                Assert.False(Next(wiz, path));
+                Assert.False(Left(wiz, path));
                 Assert.Equal("/bin/sh", ((StartAppAction)wiz.GetTaskSettings().Action).FileName);
 
                 path.Text = "/bin/echo";
-                Assert.True(Next(wiz, path));
+                Assert.True(Left(wiz, path));
                 StartAppAction action = (StartAppAction)wiz.GetTaskSettings().Action;
                 Assert.Equal("/bin/echo", action.FileName);
                 Assert.Equal("-c true", action.Arguments);
@@ -96,11 +86,7 @@ namespace Tests
             {
                 wiz = OpenActionPage(new StartAppAction { FileName = "/bin/sh" });
                 ApplicaionListControl list = (ApplicaionListControl)Find<Panel>(wiz, "panelList").Controls[0];
-                for (int i = 0; i < 200 && list.Items.Count == 0; i++)
-                {
-                    Thread.Sleep(20);
-                    Application.DoEvents();
-                }
+                Until(() => list.Items.Count > 0);
                 ListViewItem item = list.FindItemWithText(title);
                 Assert.NotNull(item);
                 item.Selected = true;
@@ -126,19 +112,19 @@ namespace Tests
                 TextBox to = Find<TextBox>(wiz, "textBoxAddress");
                 Assert.Equal("to@localhost", to.Text);
                 to.Text = "not an address";
-                Assert.False(Next(wiz, to));
+                Assert.False(Left(wiz, to));
                 to.Text = "boss@example.com; to@localhost";
-                Assert.True(Next(wiz, to));
+                Assert.True(Left(wiz, to));
 
                 TextBox port = Find<TextBox>(wiz, "textBoxPort");
                 Assert.Equal("127.0.0.1", Find<TextBox>(wiz, "textBoxServer").Text);
                 port.Text = "70000";
-                Assert.False(Next(wiz, port));
+                Assert.False(Left(wiz, port));
                 Find<TextBox>(wiz, "textBoxSender").Text = "me@";
                 port.Text = "2526";
-                Assert.False(Next(wiz, port));
+                Assert.False(Left(wiz, port));
                 Find<TextBox>(wiz, "textBoxSender").Text = "me@localhost";
-                Assert.True(Next(wiz, port));
+                Assert.True(Left(wiz, port));
 
                 SendMailAction action = (SendMailAction)wiz.GetTaskSettings().Action;
                 Assert.Equal("boss@example.com; to@localhost", action.AddressTo);
@@ -164,12 +150,12 @@ namespace Tests
                 Assert.Equal("Backup starts", text.Text);
 
                 computers.Text = " ; ";
-                Assert.False(Next(wiz, computers));
+                Assert.False(Left(wiz, computers));
                 computers.Text = "pc3";
                 text.Text = "  ";
-                Assert.False(Next(wiz, computers));
+                Assert.False(Left(wiz, computers));
                 text.Text = "Backup ends";
-                Assert.True(Next(wiz, computers));
+                Assert.True(Left(wiz, computers));
 
                 NetMessageAction action = (NetMessageAction)wiz.GetTaskSettings().Action;
                 Assert.Equal("pc3", action.Computers);
@@ -192,37 +178,18 @@ namespace Tests
 
         /// <summary>
         /// Sends the test message of a Send e-mail action through the given port and returns the
-        /// text of the dialog that reports it (closed at once).
+        /// texts of the dialogs that report it (closed at once).
         /// </summary>
         static string SendTestMessage(int port)
         {
             SendMailAction action = new SendMailAction { AddressTo = "to@localhost", Subject = "Test subject",
                 MessageText = "Test body", AttachedFiles = new ArrayList(),
                 Advanced = new MailSettings { ServerAddress = "127.0.0.1", ServerPort = port, SenderAddress = "me@localhost" } };
-            string shown = null;
             using (Form owner = new Form())
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
             {
                 owner.Show();
-                timer.Interval = 100;
-                timer.Tick += delegate
-                {
-                    foreach (Form f in Application.OpenForms)
-                    {
-                        if (f == owner)
-                            continue;
-                        shown = f.GetType().Name + ": " + f.Text;
-                        foreach (Control c in f.Controls)
-                            shown += " " + c.Text;
-                        f.Close();
-                        timer.Stop();
-                        return;
-                    }
-                };
-                timer.Start();
-                SendMailPageControl.CheckMailSent(owner, action);
+                return Answer(() => SendMailPageControl.CheckMailSent(owner, action));
             }
-            return shown;
         }
 
         [Fact]
@@ -236,11 +203,11 @@ namespace Tests
             Process smtpd = Process.Start(psi);
             try
             {
-                for (int i = 0; i < 100; i++)
+                Until(() =>
                 {
-                    try { new TcpClient("127.0.0.1", port).Close(); break; }
-                    catch (SocketException) { Thread.Sleep(50); }
-                }
+                    try { new TcpClient("127.0.0.1", port).Close(); return true; }
+                    catch (SocketException) { return false; }
+                }, 5000);
                 string shown = SendTestMessage(port);
                 Assert.Contains("Test message sent", shown);
                 smtpd.Kill();

@@ -5,6 +5,7 @@ using TaskScheduler.Common;
 using wizard.Dialog;
 using wizard.Task;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -14,45 +15,21 @@ namespace Tests
     /// </summary>
     public class ActionPagesTests
     {
-        static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true)[0];
-        }
-
-        static T FindType<T>(Control root) where T : Control
-        {
-            foreach (Control c in root.Controls)
-            {
-                if (c is T)
-                    return (T)c;
-                T found = FindType<T>(c);
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
         /// <summary>
-        /// Shows the wizard, chooses the wake-up event (it has no page of its own), then the action,
-        /// and goes on to the action's page.
+        /// A new wizard with the wake-up event (it has no page of its own) and the action chosen,
+        /// on the action's page.
         /// </summary>
         static AddTaskWizard Open(TaskAction action)
         {
-            AddTaskWizard wiz = new AddTaskWizard(false);
-            wiz.Show();
-            Application.DoEvents();
-            wiz.ForceNext();        // past the welcome page
-            Application.DoEvents();
+            AddTaskWizard wiz = Wizard();
             FindType<ListPageControl>(wiz).SelectedId = (int)TaskEvent.WakeUp;
-            wiz.ForceNext();
-            Application.DoEvents();
+            Next(wiz);
             FindType<ListPageControl>(wiz).SelectedId = (int)action;
-            wiz.ForceNext();
-            Application.DoEvents();
+            Next(wiz);
             return wiz;
         }
 
-        static TaskScheduler.Common.Action Next(AddTaskWizard wiz)
+        static TaskScheduler.Common.Action NextAction(AddTaskWizard wiz)
         {
             wiz.GetTaskSettings().Action = null;
             wiz.ForceNext();
@@ -65,12 +42,12 @@ namespace Tests
             using (AddTaskWizard wiz = Open(TaskAction.ShowMessage))
             {
                 MsgShowPageControl page = FindType<MsgShowPageControl>(wiz);
-                Assert.Null(Next(wiz));     // no message text
+                Assert.Null(NextAction(wiz));     // no message text
                 page.MessageText = "Time to go";
                 page.SoundFile = Path.Combine(Path.GetTempPath(), "no-such-sound.wav");
-                Assert.Null(Next(wiz));
+                Assert.Null(NextAction(wiz));
                 page.SoundFile = "";
-                MsgShowAction action = (MsgShowAction)Next(wiz);
+                MsgShowAction action = (MsgShowAction)NextAction(wiz);
                 Assert.Equal("Time to go", action.MessageText);
                 Assert.Equal("", action.SoundFile);
             }
@@ -84,10 +61,10 @@ namespace Tests
             {
                 PlaySoundPageControl page = FindType<PlaySoundPageControl>(wiz);
                 page.SoundFileName = wav + ".missing";
-                Assert.Null(Next(wiz));
+                Assert.Null(NextAction(wiz));
                 page.SoundFileName = wav;
                 page.UseExternalPlayer = true;
-                PlaySoundAction action = (PlaySoundAction)Next(wiz);
+                PlaySoundAction action = (PlaySoundAction)NextAction(wiz);
                 Assert.Equal(wav, action.FileName);
                 Assert.True(action.UseExternalPlayer);
             }
@@ -100,10 +77,10 @@ namespace Tests
             using (AddTaskWizard wiz = Open(TaskAction.KillProcess))
             {
                 KillProcessPageControl page = FindType<KillProcessPageControl>(wiz);
-                Assert.Null(Next(wiz));     // no window title
+                Assert.Null(NextAction(wiz));     // no window title
                 page.WindowTitle = "Untitled - *";
                 page.WildcardsUse = true;
-                KillProcessAction byTitle = (KillProcessAction)Next(wiz);
+                KillProcessAction byTitle = (KillProcessAction)NextAction(wiz);
                 Assert.True(byTitle.KillByWindowTitle);
                 Assert.Equal("Untitled - *", byTitle.WindowTitle);
                 Assert.True(byTitle.WildcardsUse);
@@ -111,17 +88,14 @@ namespace Tests
             using (AddTaskWizard wiz = Open(TaskAction.KillProcess))
             {
                 Find<RadioButton>(wiz, "radioButtonByProcess").Checked = true;
-                Assert.Null(Next(wiz));     // no process
+                Assert.Null(NextAction(wiz));     // no process
 
                 // The running processes come in the background; picking one gives its id.
                 ProcessesListView list = Find<ProcessesListView>(wiz, "listViewProcesses");
-                DateTime until = DateTime.Now.AddSeconds(20);
-                while (list.Items.Count == 0 && DateTime.Now < until)
-                    Application.DoEvents();
-                Assert.NotEmpty(list.Items);
+                Assert.True(Until(() => list.Items.Count > 0));
                 list.Items[0].Selected = true;
                 Application.DoEvents();
-                KillProcessAction byId = (KillProcessAction)Next(wiz);
+                KillProcessAction byId = (KillProcessAction)NextAction(wiz);
                 Assert.False(byId.KillByWindowTitle);
                 Assert.Equal(int.Parse(list.Items[0].SubItems[1].Text), byId.ProcessId);
             }
@@ -133,7 +107,7 @@ namespace Tests
             using (AddTaskWizard wiz = Open(TaskAction.TurnOffComputer))
             {
                 Find<RadioButton>(wiz, "radioButtonReboot").Checked = true;
-                TurnOffAction action = (TurnOffAction)Next(wiz);
+                TurnOffAction action = (TurnOffAction)NextAction(wiz);
                 Assert.Equal(TurnOffAction.TurnOffType.Restart, action.ActionType);
                 Assert.True(action.ShowConfirmation);
             }
@@ -155,14 +129,10 @@ namespace Tests
             kill.KillByWindowTitle = false;
             kill.ProcessId = 4242;
             settings.Action = kill;
-            using (AddTaskWizard wiz = new AddTaskWizard(settings, false))
+            using (AddTaskWizard wiz = Wizard(settings))
             {
-                wiz.Show();
-                Application.DoEvents();
-                wiz.ForceNext();        // event page, the task's event is chosen
-                Application.DoEvents();
-                wiz.ForceNext();        // action page, the task's action is chosen
-                Application.DoEvents();
+                Next(wiz);      // event page, the task's event is chosen
+                Next(wiz);      // action page, the task's action is chosen
                 KillProcessPageControl page = FindType<KillProcessPageControl>(wiz);
                 Assert.False(page.KillByWindowTitle);
                 Assert.Equal(4242, page.ProcessId);
@@ -177,10 +147,10 @@ namespace Tests
                 SynchronizePageControl page = FindType<SynchronizePageControl>(wiz);
                 page.FirstFolder = @"C:\Data\";
                 page.SecondFolder = @"c:\data";
-                Assert.Null(Next(wiz));     // the same folder twice
+                Assert.Null(NextAction(wiz));     // the same folder twice
                 page.SecondFolder = @"D:\Backup";
                 page.SyncDirection = FileSyncAction.Direction.SyncBoth;
-                FileSyncAction action = (FileSyncAction)Next(wiz);
+                FileSyncAction action = (FileSyncAction)NextAction(wiz);
                 Assert.Equal(@"C:\Data\", action.FirstFolder);
                 Assert.Equal(@"D:\Backup", action.SecondFolder);
                 Assert.Equal(FileSyncAction.Direction.SyncBoth, action.SyncDirection);

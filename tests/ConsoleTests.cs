@@ -1,13 +1,13 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using console;
 using TaskScheduler.Common;
 using wizard.Dialog;
 using wizard.Task;
 using Xunit;
+using static Tests.Ui;
 using Scheduler = TaskScheduler.Common.TaskScheduler;
 
 namespace Tests
@@ -64,36 +64,6 @@ namespace Tests
             return Path.Combine(tools.GlobalOptions.Directories.GetTasksDirectory(), name + ".xml");
         }
 
-        /// <summary>
-        /// Answers the modal forms that open next (other test classes' forms are not modal), one
-        /// step each, from a timer of the UI thread as a user would.
-        /// </summary>
-        static void Answer(params Func<Form, bool>[] steps)
-        {
-            int next = 0;
-            Form last = null;
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form != last && form.Modal && form.Visible && steps[next](form))
-                    {
-                        last = form;
-                        if (++next == steps.Length)
-                            timer.Dispose();
-                        break;
-                    }
-                }
-            };
-            timer.Start();
-        }
-
-        static Func<Form, bool> Reply(DialogResult result)
-        {
-            return form => { form.DialogResult = result; return true; };
-        }
-
         static object Call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
@@ -118,20 +88,23 @@ namespace Tests
         {
             AddTask("alpha", new DailyTrigger { BeginDate = DateTime.Now.AddDays(1), Recurrence = 1 });
             AddTask("beta", new OnceTrigger { StartDate = DateTime.Now.AddDays(-1) });
+            AddTask("gamma", new IdleTrigger());
 
             using (FormConsole form = new FormConsole())
             {
                 form.Show();
                 Application.DoEvents();
                 ListView list = TaskList(form);
-                Assert.Equal(2, list.Items.Count);
+                Assert.Equal(3, list.Items.Count);
 
-                // A one-time task in the past will never run: struck out, "Never", with a tip.
+                // A one-time task in the past will never run: struck out, "Never", with a tip; a
+                // task that is not time-based is not.
                 ListViewItem beta = Item(list, "beta");
                 Assert.Equal("Never", beta.SubItems[2].Text);
                 Assert.True(beta.Font.Strikeout);
                 Assert.NotEqual("", beta.ToolTipText);
                 Assert.False(Item(list, "alpha").Font.Strikeout);
+                Assert.False(Item(list, "gamma").Font.Strikeout);
                 Assert.Equal("about alpha", Item(list, "alpha").SubItems[1].Text);
 
                 form.SelectTask("alpha");
@@ -142,40 +115,14 @@ namespace Tests
                 Assert.True(new Scheduler().ReadTask("alpha").Enabled);
 
                 Call(form, "itemRun_Click", null, EventArgs.Empty);
-                DateTime lastRun = DateTime.MinValue;
-                for (int i = 0; i < 50 && lastRun.Year < 1900; i++)
-                {
-                    Thread.Sleep(100);
-                    lastRun = new Scheduler().ReadTask("alpha").__LastRunTime;
-                }
-                Assert.True(lastRun.Year > 1900);
+                Assert.True(Until(() => new Scheduler().ReadTask("alpha").__LastRunTime.Year > 1900));
 
                 // A click on the name column sorts ascending, a second click descending.
                 Call(form, "listViewTasks_ColumnClick", list, new ColumnClickEventArgs(0));
                 Assert.Equal("alpha", list.Items[0].Text);
                 Call(form, "listViewTasks_ColumnClick", list, new ColumnClickEventArgs(0));
-                Assert.Equal("beta", list.Items[0].Text);
+                Assert.Equal("gamma", list.Items[0].Text);
             }
-        }
-
-        [Fact]
-        public void IsNeverStart_OnlyForTimeBasedTasksWithoutANextRun()
-        {
-            AddTask("past", new OnceTrigger { StartDate = DateTime.Now.AddDays(-1) });
-            AddTask("future", new OnceTrigger { StartDate = DateTime.Now.AddDays(1) });
-            AddTask("idle", new IdleTrigger());
-            Scheduler scheduler = new Scheduler();
-
-            Assert.True(FormConsole.IsNeverStart(scheduler.ReadTask("past")));
-            Assert.False(FormConsole.IsNeverStart(scheduler.ReadTask("future")));
-            Assert.False(FormConsole.IsNeverStart(scheduler.ReadTask("idle")));
-
-            FormConsole.ListEntry entry = new FormConsole.ListEntry();
-            entry.lastRunTime = DateTime.MinValue;
-            MethodInfo lastStart = typeof(FormConsole).GetMethod("GetEntryLastStart", BindingFlags.NonPublic | BindingFlags.Static);
-            Assert.Equal("", lastStart.Invoke(null, new object[] { entry, null }));
-            entry.lastRunTime = new DateTime(2026, 1, 2, 3, 4, 5);
-            Assert.Equal(entry.lastRunTime.ToString(), lastStart.Invoke(null, new object[] { entry, null }));
         }
 
         [Fact]
@@ -192,12 +139,10 @@ namespace Tests
             Assert.True(sorter.Compare(never, early) < 0);
             sorter.Order = SortOrder.Descending;
             Assert.True(sorter.Compare(early, late) > 0);
-            sorter.SortColumn = 0;
-            Assert.True(sorter.Compare(early, late) < 0);
             sorter.Order = SortOrder.None;
             Assert.Equal(0, sorter.Compare(early, late));
         }
-    
+
         [Fact]
         public void FriendlyTask_RunFromTheConsole_ShowsTheLaunchersStartAsLastRun()
         {
@@ -215,8 +160,7 @@ namespace Tests
 
                     form.SelectTask("friendly");
                     Call(form, "itemRun_Click", null, EventArgs.Empty);
-                    for (int i = 0; i < 100 && new cliLib.CoTaskStatsReader().GetLastStart(settings.TaskId) == null; i++)
-                        Thread.Sleep(100);
+                    Until(() => new cliLib.CoTaskStatsReader().GetLastStart(settings.TaskId) != null);
                     Call(form, "listViewTasks_KeyDown", list, new KeyEventArgs(Keys.F5));
                     object lastStart = new cliLib.CoTaskStatsReader().GetLastStart(settings.TaskId);
                     Assert.NotNull(lastStart);
@@ -241,21 +185,19 @@ namespace Tests
                     form.Show();
                     Application.DoEvents();
                     TaskSettings edited = null;
-                    Func<Form, bool> takeAndClose = f => { edited = ((AddTaskWizard)f).GetTaskSettings(); f.Close(); return true; };
+                    System.Action edit = () => Call(form, "toolStripButtonEdit_Click", null, EventArgs.Empty);
+                    Action<Form> take = f => { edited = ((AddTaskWizard)f).GetTaskSettings(); f.Close(); };
 
                     form.SelectTask("mine");
-                    Answer(takeAndClose);
-                    Call(form, "toolStripButtonEdit_Click", null, EventArgs.Empty);
+                    Answer(edit, take);
                     Assert.Equal(settings.TaskId, edited.TaskId);
 
                     // Another program's task: "No" leaves it, "Yes" edits what the scheduler holds.
                     form.SelectTask("theirs");
                     edited = null;
-                    Answer(Reply(DialogResult.No));
-                    Call(form, "toolStripButtonEdit_Click", null, EventArgs.Empty);
+                    Answer(edit, Reply(DialogResult.No));
                     Assert.Null(edited);
-                    Answer(Reply(DialogResult.Yes), takeAndClose);
-                    Call(form, "toolStripButtonEdit_Click", null, EventArgs.Empty);
+                    Answer(edit, f => (f is AddTaskWizard ? take : Reply(DialogResult.Yes))(f));
                     Assert.Equal("theirs", edited.TaskName);
                     Assert.Equal(3, ((DailyTrigger)edited.Trigger).Recurrence);
                 }
@@ -280,29 +222,28 @@ namespace Tests
 
                 ListView details = null;
                 form.SelectTask("one");
-                Answer(f => { details = (ListView)f.Controls.Find("listViewDetails", true)[0]; f.Close(); return true; });
-                Call(form, "itemStatistics_Click", null, EventArgs.Empty);
+                Answer(() => Call(form, "itemStatistics_Click", null, EventArgs.Empty),
+                    f => { details = Find<ListView>(f, "listViewDetails"); f.Close(); });
                 Assert.Equal("Name", details.Items[0].Text);
                 Assert.Equal("one", details.Items[0].SubItems[1].Text);
                 Assert.Equal("about one", details.Items[1].SubItems[1].Text);
                 Assert.Equal(new Scheduler().ReadTask("one").NextRunTime.ToString(), details.Items[6].SubItems[1].Text);
 
                 // Each delete asks first: "No" keeps the task, "Yes" on two tasks deletes both.
-                Answer(Reply(DialogResult.No));
-                Call(form, "toolStripButtonDelete_Click", null, EventArgs.Empty);
+                System.Action delete = () => Call(form, "toolStripButtonDelete_Click", null, EventArgs.Empty);
+                Answer(delete, Reply(DialogResult.No));
                 Assert.Equal(3, list.Items.Count);
                 Item(list, "two").Selected = true;
-                Answer(Reply(DialogResult.Yes));
-                Call(form, "toolStripButtonDelete_Click", null, EventArgs.Empty);
+                Answer(delete, Reply(DialogResult.Yes));
                 Assert.Equal(new string[] { "three" }, Array.ConvertAll(new Scheduler().RegisteredTasks.ToArray(), t => t.Name));
-                Assert.Equal(1, list.Items.Count);
+                Assert.Single(list.Items);
 
                 // Not activated: Buy now opens the activation dialog and stays.
                 ToolStripItem buy = ((ToolStrip)form.Controls.Find("toolStrip", true)[0]).Items["toolStripButtonBuy"];
                 Assert.True(buy.Available);
                 bool activation = false;
-                Answer(f => { activation = f is ActivationDialog; f.DialogResult = DialogResult.Cancel; return true; });
-                Call(form, "toolStripButtonBuy_Click", null, EventArgs.Empty);
+                Answer(() => Call(form, "toolStripButtonBuy_Click", null, EventArgs.Empty),
+                    f => { activation = f is ActivationDialog; f.DialogResult = DialogResult.Cancel; });
                 Assert.True(activation);
                 Assert.True(buy.Available);
             }

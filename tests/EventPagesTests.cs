@@ -6,6 +6,7 @@ using TaskScheduler.Common;
 using wizard.Dialog;
 using wizard.Task;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -15,44 +16,18 @@ namespace Tests
     /// </summary>
     public class EventPagesTests
     {
-        static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true)[0];
-        }
-
-        static T FindType<T>(Control root) where T : Control
-        {
-            foreach (Control c in root.Controls)
-            {
-                if (c is T)
-                    return (T)c;
-                T found = FindType<T>(c);
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
         /// <summary>
-        /// Shows the wizard, goes to the event page, chooses the event and goes on to its page.
+        /// A new wizard with the event chosen, on the event's page.
         /// </summary>
-        static AddTaskWizard Open(TaskEvent evt, AddTaskWizard wiz = null)
+        static AddTaskWizard Open(TaskEvent evt)
         {
-            if (wiz == null)
-            {
-                wiz = new AddTaskWizard(false);
-                wiz.Show();
-                Application.DoEvents();
-                wiz.ForceNext();        // past the welcome page
-            }
-            Application.DoEvents();
+            AddTaskWizard wiz = Wizard();
             FindType<ListPageControl>(wiz).SelectedId = (int)evt;
-            wiz.ForceNext();
-            Application.DoEvents();
+            Next(wiz);
             return wiz;
         }
 
-        static Trigger Next(AddTaskWizard wiz)
+        static Trigger NextTrigger(AddTaskWizard wiz)
         {
             wiz.GetTaskSettings().Trigger = null;
             wiz.ForceNext();
@@ -66,7 +41,7 @@ namespace Tests
             {
                 // A start days ahead is not checked against the end date while that is unused.
                 Find<DateTimePicker>(wiz, "datePickerBegin").Value = DateTime.Now.AddDays(3);
-                Assert.Equal(1, ((DailyTrigger)Next(wiz)).Recurrence);
+                Assert.Equal(1, ((DailyTrigger)NextTrigger(wiz)).Recurrence);
             }
 
             using (AddTaskWizard wiz = Open(TaskEvent.Continuously))
@@ -74,9 +49,9 @@ namespace Tests
                 DateTimePicker every = Find<DateTimePicker>(wiz, "timePickedEvery");
                 // A zero period is refused.
                 every.Value = new DateTime(2000, 1, 1, 0, 0, 0);
-                Assert.Null(Next(wiz));
+                Assert.Null(NextTrigger(wiz));
                 every.Value = new DateTime(2000, 1, 1, 0, 10, 0);
-                Assert.Equal(600, ((ContinuouslyTrigger)Next(wiz)).Period);
+                Assert.Equal(600, ((ContinuouslyTrigger)NextTrigger(wiz)).Period);
             }
         }
 
@@ -87,9 +62,9 @@ namespace Tests
             {
                 foreach (string day in new[] { "Sunday", "Monday", "Tuesday", "Wednesday", "Thursday", "Friday", "Saturday" })
                     Find<CheckBox>(wiz, "checkBox" + day).Checked = false;
-                Assert.Null(Next(wiz));
+                Assert.Null(NextTrigger(wiz));
                 Find<CheckBox>(wiz, "checkBoxMonday").Checked = true;
-                Assert.Equal("0100000", ((WeeklyTrigger)Next(wiz)).DaysOfWeek);
+                Assert.Equal("0100000", ((WeeklyTrigger)NextTrigger(wiz)).DaysOfWeek);
             }
         }
 
@@ -98,12 +73,12 @@ namespace Tests
         {
             using (AddTaskWizard wiz = Open(TaskEvent.Monthly))
             {
-                Assert.Null(Next(wiz));     // neither a day nor a week day chosen
+                Assert.Null(NextTrigger(wiz));     // neither a day nor a week day chosen
                 Find<RadioButton>(wiz, "radioButtonDay").Checked = true;
                 Find<NumericUpDown>(wiz, "numericRecur").Value = 15;
-                Assert.Null(Next(wiz));     // no month
+                Assert.Null(NextTrigger(wiz));     // no month
                 Find<CheckedListBox>(wiz, "listMonths").SetItemChecked(3, true);
-                MonthlyTrigger t = (MonthlyTrigger)Next(wiz);
+                MonthlyTrigger t = (MonthlyTrigger)NextTrigger(wiz);
                 Assert.Equal("001000000000", t.Months);
                 Assert.False(t.WeekUsed);
                 Assert.Equal(15, t.Day);
@@ -117,10 +92,10 @@ namespace Tests
             {
                 OncePageControl once = FindType<OncePageControl>(wiz);
                 once.StartDate = DateTime.Now.AddDays(-1);
-                Assert.Null(Next(wiz));
+                Assert.Null(NextTrigger(wiz));
                 DateTime start = DateTime.Now.AddDays(1).Date.AddHours(9);
                 once.StartDate = start;
-                Assert.Equal(start, ((OnceTrigger)Next(wiz)).StartDate);
+                Assert.Equal(start, ((OnceTrigger)NextTrigger(wiz)).StartDate);
             }
         }
 
@@ -129,13 +104,13 @@ namespace Tests
         {
             using (AddTaskWizard wiz = Open(TaskEvent.HotKey))
             {
-                Assert.Null(Next(wiz));
+                Assert.Null(NextTrigger(wiz));
                 TextBox field = Find<TextBox>(wiz, "textBoxHotKey");
                 // The key as the text box receives it (SendKeys does nothing under Mono and Xvfb).
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(field, new object[] { new KeyEventArgs(Keys.K | Keys.Control | Keys.Alt) });
                 Assert.Equal("Ctrl + Alt + K", field.Text);
-                HotKeyTrigger t = (HotKeyTrigger)Next(wiz);
+                HotKeyTrigger t = (HotKeyTrigger)NextTrigger(wiz);
                 Assert.Equal(Keys.K, t.HotKey);
                 Assert.Equal(Keys.Control | Keys.Alt, t.HotKeyModifiers);
             }
@@ -147,15 +122,15 @@ namespace Tests
             using (AddTaskWizard wiz = Open(TaskEvent.LanPlug))
             {
                 Find<RadioButton>(wiz, "radioButtonWorkgroup").Checked = true;
-                Assert.Null(Next(wiz));
+                Assert.Null(NextTrigger(wiz));
                 Find<TextBox>(wiz, "textBoxDomainName").Text = "WORKGROUP";
-                Assert.Equal("WORKGROUP", ((LanPlugTrigger)Next(wiz)).DomainName);
+                Assert.Equal("WORKGROUP", ((LanPlugTrigger)NextTrigger(wiz)).DomainName);
             }
             using (AddTaskWizard wiz = Open(TaskEvent.StoragePlug))
             {
-                Assert.Null(Next(wiz));
+                Assert.Null(NextTrigger(wiz));
                 Find<ComboBox>(wiz, "comboBoxVolumeName").Text = "BACKUP";
-                Assert.Equal("BACKUP", ((StorageTrigger)Next(wiz)).VolumeName);
+                Assert.Equal("BACKUP", ((StorageTrigger)NextTrigger(wiz)).VolumeName);
             }
         }
 
@@ -170,22 +145,22 @@ namespace Tests
             {
                 Find<RadioButton>(wiz, "radioButtonCustom").Checked = true;
                 Find<TextBox>(wiz, "textBoxUser").Text = " ";
-                Assert.Null(Next(wiz));
+                Assert.Null(NextTrigger(wiz));
                 Find<RadioButton>(wiz, "radioButtonCurrent").Checked = true;
-                Assert.Equal(LogonTrigger.LogonType.CurrentUser, ((LogonTrigger)Next(wiz)).UserLogonType);
+                Assert.Equal(LogonTrigger.LogonType.CurrentUser, ((LogonTrigger)NextTrigger(wiz)).UserLogonType);
             }
             using (AddTaskWizard wiz = Open(TaskEvent.Startup))
             {
                 Find<TextBox>(wiz, "textBoxUser").Text = "";
-                Assert.Null(Next(wiz));
+                Assert.Null(NextTrigger(wiz));
                 if (Environment.UserName != "root")
                     return;
                 Process.Start("sh", "-c \"useradd evtest 2>/dev/null; echo evtest:s3cret | chpasswd\"").WaitForExit();
                 Find<TextBox>(wiz, "textBoxUser").Text = "evtest";
                 Find<TextBox>(wiz, "textBoxPwd").Text = "wrong";
-                Assert.Null(Next(wiz));
+                Assert.Null(NextTrigger(wiz));
                 Find<TextBox>(wiz, "textBoxPwd").Text = "s3cret";
-                StartupTrigger t = (StartupTrigger)Next(wiz);
+                StartupTrigger t = (StartupTrigger)NextTrigger(wiz);
                 Assert.Equal("evtest", t.UserName);
                 Assert.Equal("s3cret", t.Password);
                 Process.Start("userdel", "evtest").WaitForExit();
@@ -204,12 +179,9 @@ namespace Tests
             logon.UserName = "bob";
             logon.Password = "pw";
             settings.Trigger = logon;
-            using (AddTaskWizard wiz = new AddTaskWizard(settings, false))
+            using (AddTaskWizard wiz = Wizard(settings))
             {
-                wiz.Show();
-                Application.DoEvents();
-                wiz.ForceNext();
-                Application.DoEvents();
+                Next(wiz);
                 Assert.True(Find<RadioButton>(wiz, "radioButtonCustom").Checked);
                 Assert.Equal("bob", Find<TextBox>(wiz, "textBoxUser").Text);
             }

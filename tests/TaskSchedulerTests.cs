@@ -1,8 +1,8 @@
 using System;
 using System.IO;
-using System.Threading;
 using TaskScheduler.Common;
 using Xunit;
+using static Tests.Ui;
 using Scheduler = TaskScheduler.Common.TaskScheduler;
 
 namespace Tests
@@ -56,17 +56,6 @@ namespace Tests
         static string Shown(Task task)
         {
             return string.Format("{0} {1} {2}", task.Trigger.EventId, task.Trigger.Description, task.Description);
-        }
-
-        static T WaitFor<T>(Func<T> read, Predicate<T> done)
-        {
-            T value = read();
-            for (int i = 0; i < 100 && !done(value); i++)
-            {
-                Thread.Sleep(100);
-                value = read();
-            }
-            return value;
         }
 
         [Fact]
@@ -138,7 +127,7 @@ namespace Tests
             scheduler.RunTask("job");
             Assert.InRange(scheduler.ReadTask("job").__LastRunTime, started, DateTime.Now);
             Task ran = scheduler.ReadTask("job");
-            Assert.Equal(3, WaitFor(() => scheduler.ReadTaskDetails(ref ran, false).LastResult, r => r == 3));
+            Assert.True(Until(() => scheduler.ReadTaskDetails(ref ran, false).LastResult == 3));
 
             scheduler.DeteteTask("job");
             Assert.Empty(scheduler.RegisteredTasksNames);
@@ -194,7 +183,7 @@ namespace Tests
             xp.RunTask("job");
             Assert.InRange(xp.ReadTask("job").__LastRunTime, started, DateTime.Now);
             Task ran = xp.ReadTask("job");
-            Assert.Equal(4, WaitFor(() => xp.ReadTaskDetails(ref ran, false).LastResult, r => r == 4));
+            Assert.True(Until(() => xp.ReadTaskDetails(ref ran, false).LastResult == 4));
 
             xp.ChangeName("job", "renamed");
             Assert.Equal(new[] { "renamed" }, xp.RegisteredTasksNames);

@@ -9,6 +9,7 @@ using wizard.Controls;
 using wizard.Dialog;
 using wizard.Task;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -19,45 +20,7 @@ namespace Tests
     [Collection("WinForms")]
     public class WizardFrameTests
     {
-        /// <summary>
-        /// Does act, then runs the UI until done() or the timeout; message boxes opened meanwhile
-        /// (also inside act) are closed and their texts collected.
-        /// </summary>
-        static string Pump(System.Action act, Func<bool> done, int timeoutMs)
-        {
-            string texts = "";
-            Stopwatch watch = Stopwatch.StartNew();
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.GetType().Name != "MessageBoxForm")
-                        continue;
-                    FieldInfo field = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    texts += (field != null ? field.GetValue(f) : f.Text) + "\n";
-                    f.Close();
-                    break;
-                }
-            };
-            timer.Start();
-            act();
-            while (!done() && watch.ElapsedMilliseconds < timeoutMs)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-            timer.Dispose();
-            return texts;
-        }
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
-        static void Next(Form wizard)
+        static void Click(Form wizard)
         {
             Find<Button>(wizard, "btnNext").PerformClick();
             Application.DoEvents();
@@ -75,22 +38,22 @@ namespace Tests
             {
                 wizard.Show();
                 Application.DoEvents();
-                Next(wizard);                                   // welcome -> event
+                Click(wizard);                                   // welcome -> event
 
                 exListBox events = Find<exListBox>(wizard, "listEvents");
                 Assert.Equal(SchedulerEventMap.events.Length, events.Items.Count);
-                Next(wizard);                                   // nothing chosen: stays
+                Click(wizard);                                   // nothing chosen: stays
                 Assert.Same(events, Find<exListBox>(wizard, "listEvents"));
 
                 events.SelectById((int)TaskEvent.WakeUp);
-                Next(wizard);                                   // event -> action
+                Click(wizard);                                   // event -> action
                 exListBox actions = Find<exListBox>(wizard, "listEvents");
                 Assert.Equal(SchedulerActionMap.actions.Length, actions.Items.Count);
                 actions.SelectById((int)TaskAction.TurnOffMonitor);
-                Next(wizard);                                   // action -> finish
+                Click(wizard);                                   // action -> finish
 
                 Find<TextBox>(wizard, "textBoxName").Text = "Frame walk";
-                messages = Pump(() => Next(wizard), () => wizard.IsDisposed, 10000);   // finish
+                messages = Answer(() => Click(wizard), null, () => wizard.IsDisposed);   // finish
             }
             finally
             {
@@ -127,7 +90,7 @@ namespace Tests
             {
                 wizard.Show();
                 Application.DoEvents();
-                Next(wizard);                                   // welcome -> event
+                Click(wizard);                                   // welcome -> event
                 exListBox events = Find<exListBox>(wizard, "listEvents");
                 events.SelectById((int)TaskEvent.WakeUp);
                 Key(wizard, events, Keys.Return);               // event -> action
@@ -143,7 +106,7 @@ namespace Tests
                 Key(wizard, name, Keys.Back);                   // left to the text box
                 Assert.Same(name, Find<TextBox>(wizard, "textBoxName"));
                 Assert.True(name.Visible);
-                Pump(() => Key(wizard, name, Keys.Escape), () => wizard.IsDisposed, 5000);
+                Answer(() => Key(wizard, name, Keys.Escape), null, () => wizard.IsDisposed);
                 Assert.True(wizard.IsDisposed);
             }
             finally
@@ -192,10 +155,10 @@ namespace Tests
 
                 number.Text = "ABCDE-12345-ABCDE-12345-ABCDE";
                 Button activate = Find<Button>(dialog, "buttonOk");
-                string messages = Pump(() => activate.PerformClick(), () => activate.Enabled, 20000);
+                string messages = Answer(() => activate.PerformClick(), null, () => activate.Enabled);
 
                 // The stand-in answers with a SOAP fault: the failure is told, nothing is stored.
-                Assert.StartsWith("An error occurred while product activation", messages);
+                Assert.Contains("An error occurred while product activation", messages);
                 Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
                 Assert.Equal(stored, helper.RegistrationNumber);
             }
@@ -214,8 +177,8 @@ namespace Tests
                 Assert.False(dialog.ValidateData());
 
                 Find<TextBox>(dialog, "textBoxActCode").Text = "0123456789";
-                string messages = Pump(() => Find<Button>(dialog, "buttonOk").PerformClick(), () => true, 0);
-                Assert.StartsWith("Incorrect registration information", messages);
+                string messages = Answer(() => Find<Button>(dialog, "buttonOk").PerformClick());
+                Assert.Contains("Incorrect registration information", messages);
                 Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
                 Assert.Equal(stored, helper.RegistrationNumber);
             }

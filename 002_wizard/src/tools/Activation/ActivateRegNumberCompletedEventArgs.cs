@@ -9,11 +9,8 @@ namespace tools.Activation {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class ActivateRegNumberCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
         internal ActivateRegNumberCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
         }
     }
 }

@@ -70,11 +70,6 @@ namespace Tests
                 .Invoke(target, args);
         }
 
-        static ListView TaskList(FormConsole form)
-        {
-            return (ListView)typeof(FormConsole).GetField("listViewTasks", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         static ListViewItem Item(ListView list, string name)
         {
             foreach (ListViewItem item in list.Items)
@@ -94,7 +89,7 @@ namespace Tests
             {
                 form.Show();
                 Application.DoEvents();
-                ListView list = TaskList(form);
+                ListView list = Find<ListView>(form, "listViewTasks");
                 Assert.Equal(3, list.Items.Count);
 
                 // A one-time task in the past will never run: struck out, "Never", with a tip; a
@@ -153,7 +148,7 @@ namespace Tests
                 {
                     form.Show();
                     Application.DoEvents();
-                    ListView list = TaskList(form);
+                    ListView list = Find<ListView>(form, "listViewTasks");
                     FormConsole.ListEntry entry = (FormConsole.ListEntry)Item(list, "friendly").Tag;
                     Assert.Equal(DefinitionFile("friendly"), entry.taskConfigFileName);
                     Assert.Equal("", Item(list, "friendly").SubItems[3].Text);
@@ -218,7 +213,7 @@ namespace Tests
             {
                 form.Show();
                 Application.DoEvents();
-                ListView list = TaskList(form);
+                ListView list = Find<ListView>(form, "listViewTasks");
 
                 ListView details = null;
                 form.SelectTask("one");
@@ -239,7 +234,7 @@ namespace Tests
                 Assert.Single(list.Items);
 
                 // Not activated: Buy now opens the activation dialog and stays.
-                ToolStripItem buy = ((ToolStrip)form.Controls.Find("toolStrip", true)[0]).Items["toolStripButtonBuy"];
+                ToolStripItem buy = Find<ToolStrip>(form, "toolStrip").Items["toolStripButtonBuy"];
                 Assert.True(buy.Available);
                 bool activation = false;
                 Answer(() => Call(form, "toolStripButtonBuy_Click", null, EventArgs.Empty),

@@ -41,8 +41,14 @@ namespace cliLib
     {
         public static void RecordStart(string taskId, DateTime time)
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(FileOf(taskId)));
-            File.WriteAllText(FileOf(taskId), time.ToString("o", CultureInfo.InvariantCulture));
+            // Written beside the file and renamed over it, so that a reader never sees it half written.
+            string file = FileOf(taskId), written = file + "." + Guid.NewGuid().ToString("N");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(written, time.ToString("o", CultureInfo.InvariantCulture));
+            if (File.Exists(file))
+                File.Replace(written, file, null);
+            else
+                File.Move(written, file);
         }
 
         internal static string FileOf(string taskId)

@@ -61,7 +61,7 @@ namespace Tests
                 new SendMailAction { AddressTo = "to@example.com", Subject = "s", MessageText = "line1\nline2",
                     AttachedFiles = new ArrayList { "/tmp/a.txt" },
                     Advanced = new MailSettings { ServerAddress = "localhost", ServerPort = 2525, SenderAddress = "me@example.com",
-                        UserInfo = new MailSettings.Authorization("me", "pw") } },
+                        UserInfo = new MailSettings.Authorization("me", "") } },
                 new NetMessageAction { Computers = "pc1, pc2", MessageText = "hello" },
                 new MsgShowAction { MessageText = "hi", SoundFile = "/tmp/s.wav" },
                 new PlaySoundAction { FileName = "/tmp/s.wav", UseExternalPlayer = true },
@@ -99,16 +99,20 @@ namespace Tests
             TaskSettings settings = new TaskSettings();
             settings.TaskName = "startup";
             settings.Trigger = new StartupTrigger { UserName = "someone", Password = "s3cret pass" };
-            settings.Action = new TurnOffMonitorAction();
+            settings.Action = new SendMailAction { AddressTo = "to@example.com",
+                Advanced = new MailSettings { UserInfo = new MailSettings.Authorization("me", "S3cretPw") } };
 
             string text = null;
             TaskSettings loaded = SaveAndLoad(settings, file => text = File.ReadAllText(file));
             Assert.DoesNotContain("s3cret", text);
+            Assert.DoesNotContain("S3cretPw", text);
             Assert.Equal("s3cret pass", ((StartupTrigger)loaded.Trigger).Password);
+            Assert.Equal("S3cretPw", ((SendMailAction)loaded.Action).Advanced.UserInfo.Password);
 
             loaded = SaveAndLoad(settings, file => TaskSettings.EraseSecureInfo(file));
             Assert.Equal("", ((StartupTrigger)loaded.Trigger).Password);
             Assert.Equal("someone", ((StartupTrigger)loaded.Trigger).UserName);
+            Assert.Equal("S3cretPw", ((SendMailAction)loaded.Action).Advanced.UserInfo.Password);
         }
 
         [Fact]

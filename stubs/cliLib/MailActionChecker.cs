@@ -21,7 +21,8 @@ namespace cliLib
     /// <summary>
     /// Reads a serialized SendMailAction (root "SendMail": attribute Address, elements Subject,
     /// MessageBase64, AttachedFiles/File and ServerOptions with UseMAPI, SenderAddress,
-    /// ServerAddress, ServerPort, UserInfo/User, UserInfo/Password) and sends it through SMTP.
+    /// ServerAddress, ServerPort, UserInfo/User, UserInfo/Password encrypted) and sends it through
+    /// SMTP.
     /// Each step is written to the log as "Smtp (&lt;process id&gt;) &lt;step&gt; &lt;text&gt;".
     /// </summary>
     public class CoMailActionCheckerClass : CoMailActionChecker
@@ -66,7 +67,10 @@ namespace cliLib
                 if (userInfo != null)
                 {
                     user = Text(userInfo, "User");
-                    password = Text(userInfo, "Password");
+                    // The wizard writes the password encrypted by its tools.SecureString, so it
+                    // is decrypted by the same class.
+                    password = (string)Type.GetType("tools.SecureString, wizard", true)
+                        .GetMethod("DecryptString").Invoke(null, new object[] { Text(userInfo, "Password") });
                 }
             }
         }

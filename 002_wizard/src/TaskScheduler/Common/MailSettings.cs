@@ -36,11 +36,21 @@ namespace TaskScheduler.Common
 				set { this.user = value; }
 			}
 
-			[XmlElement("Password")]
+			/// <summary>
+			/// The plain password stays in memory; only the CryptedPassword form is serialized.
+			/// </summary>
+			[XmlIgnore]
 			public string Password
 			{
 				get { return this.password; }
 				set { this.password = value; }
+			}
+
+			[XmlElement("Password")]
+			public string CryptedPassword
+			{
+				get { return tools.SecureString.EncryptString(this.password); }
+				set { this.password = tools.SecureString.DecryptString(value); }
 			}
 		}
 

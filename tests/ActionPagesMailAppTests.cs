@@ -114,6 +114,8 @@ namespace Tests
                 to.Text = "not an address";
                 Assert.False(Left(wiz, to));
                 to.Text = "boss@example.com; to@localhost";
+                TextBox attached = Find<TextBox>(wiz, "textBoxAttached");
+                attached.Text = "/etc/hostname; /etc/passwd";
                 Assert.True(Left(wiz, to));
 
                 TextBox port = Find<TextBox>(wiz, "textBoxPort");
@@ -129,6 +131,7 @@ namespace Tests
                 SendMailAction action = (SendMailAction)wiz.GetTaskSettings().Action;
                 Assert.Equal("boss@example.com; to@localhost", action.AddressTo);
                 Assert.Equal("Report", action.Subject);
+                Assert.Equal(new ArrayList { "/etc/hostname", "/etc/passwd" }, action.AttachedFiles);
                 Assert.Equal(2526, action.Advanced.ServerPort);
                 Assert.Equal("me@localhost", action.Advanced.SenderAddress);
             }

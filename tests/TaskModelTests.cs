@@ -162,6 +162,8 @@ namespace Tests
 
             ContinuouslyTrigger continuously = new ContinuouslyTrigger { BeginDate = begin, Period = 600 };
             Assert.StartsWith("Every 10 minute(s), starting", continuously.Description);
+            continuously.Period = 3600;
+            Assert.StartsWith("Every 1 hour(s) 0 minute(s), starting", continuously.Description);
             continuously.Period = 5400;
             continuously.PeriodLimited = true;
             continuously.BeginLimit = begin;

@@ -135,6 +135,24 @@ namespace Tests
         }
 
         [Fact]
+        public void Vista_ATaskIsReplacedOnlyByACompleteOne_AndItsDataGivesBackOnlyAGuid()
+        {
+            Scheduler scheduler = new Scheduler();
+            NewTask("job", new IdleTrigger()).Save();
+            Task mail = NewTask("job", new IdleTrigger());
+            mail.Action = new SendMailAction();
+            Assert.ThrowsAny<Exception>(() => mail.Save());
+            Assert.Equal("job", scheduler.ReadTask("job").Name);
+
+            // Data of another kind than this program's Guid is not brought back.
+            Task other = NewTask("other", new IdleTrigger());
+            other.Tag = new Version(1, 2);
+            other.Save();
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => scheduler.ReadTask("other"));
+            Assert.Equal(new[] { "job" }, scheduler.RegisteredTasks.ConvertAll(t => t.Name));
+        }
+
+        [Fact]
         public void XP_EveryTriggerKindIsSavedAndReadBack_WithItsNextRun()
         {
             WinXPAdaptor xp = new WinXPAdaptor();
@@ -192,6 +210,9 @@ namespace Tests
             Assert.Equal(4, xp.ReadTaskDetails(ref renamed, false).LastResult);
 
             xp.DeteteTask("renamed");
+            Assert.Empty(xp.RegisteredTasksNames);
+            xp.AddTask(NewTask("backup 1.2", new IdleTrigger()));
+            xp.DeteteTask("backup 1.2");
             Assert.Empty(xp.RegisteredTasksNames);
         }
     }

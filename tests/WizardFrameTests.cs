@@ -114,6 +114,57 @@ namespace Tests
                 if (!wizard.IsDisposed)
                     wizard.Dispose();
             }
+
+            // Editing starts on the event page: Back is disabled there, and so is Next when a page
+            // says so; the keys then leave the page as it is.
+            TaskSettings settings = new TaskSettings();
+            settings.Trigger = new WakeupTrigger();
+            settings.Action = new TurnOffMonitorAction();
+            using (AddTaskWizard edit = Wizard(settings))
+            {
+                exListBox events = Find<exListBox>(edit, "listEvents");
+                Key(edit, events, Keys.Back);
+                Assert.Same(events, Find<exListBox>(edit, "listEvents"));
+                edit.EnableNext(false);
+                Key(edit, events, Keys.Return);
+                Assert.Same(events, Find<exListBox>(edit, "listEvents"));
+            }
+        }
+
+        [Fact]
+        public void Edit_ARenamedTaskIsMadeBeforeTheOldOneIsDeleted()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "rename-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("SCHEDULER_TASKS_DIR", Path.Combine(dir, "scheduler"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(dir, "config"));
+            TaskSettings settings = new TaskSettings();
+            settings.TaskName = "Backup";
+            settings.Trigger = new WakeupTrigger();
+            settings.Action = new TurnOffMonitorAction();
+            TaskSettings.MakeTask(settings, true, false);
+            AddTaskWizard wizard = Wizard(settings);
+            try
+            {
+                Click(wizard);                                   // event -> action
+                Click(wizard);                                   // action -> finish
+                TextBox name = Find<TextBox>(wizard, "textBoxName");
+
+                // A name the task's file cannot have: the task is not made, the old one stays.
+                name.Text = "Backup 1/2";
+                Assert.Contains("Backup 1", Answer(() => Click(wizard)));
+                Assert.True(TaskSettings.TaskExists("Backup"));
+
+                // A dot is part of the name, not the start of an extension.
+                name.Text = "Backup 1.2";
+                Answer(() => Click(wizard), null, () => wizard.IsDisposed);
+            }
+            finally
+            {
+                if (!wizard.IsDisposed)
+                    wizard.Dispose();
+            }
+            Assert.Equal(new[] { "Backup 1.2" }, new TaskScheduler.Common.TaskScheduler().RegisteredTasksNames);
+            Assert.True(File.Exists(Path.Combine(tools.GlobalOptions.Directories.GetTasksDirectory(), "Backup 1.2.xml")));
         }
 
         [Fact]

@@ -70,6 +70,12 @@ namespace console
 
         private void FormConsole_Load(object sender, EventArgs e)
         {            
+            // Without the scheduler, whose error the constructor has shown, there is nothing to list.
+            if (_scheduler == null)
+            {
+                Close();
+                return;
+            }
             toolStrip.BackColor = Color.Black;
             toolStrip.Renderer = new Renderers.WindowsVistaRenderer();
             UpdateBuyButton();
@@ -629,6 +635,7 @@ namespace console
                 prc.StartInfo.FileName = StringExpander.Expand(@"%SystemFolder%\eventvwr.msc");
                 prc.StartInfo.UseShellExecute = true;
                 prc.Start();
+                prc.Dispose();
             }
             catch (Exception ex)
             {
@@ -742,6 +749,7 @@ namespace console
                 }
                 prc.StartInfo.UseShellExecute = true;
                 prc.Start();
+                prc.Dispose();
             }
             catch (Exception ex)
             {
@@ -972,11 +980,20 @@ namespace console
 
         void ShowHelp()
         {
-            string parent = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
-            Process prc = new Process();
-            prc.StartInfo.FileName = Path.Combine(parent, "Friendly Scheduler.chm");
-            prc.StartInfo.UseShellExecute = true;
-            prc.Start(); 
+            try
+            {
+                string parent = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
+                Process prc = new Process();
+                prc.StartInfo.FileName = Path.Combine(parent, "Friendly Scheduler.chm");
+                prc.StartInfo.UseShellExecute = true;
+                prc.Start(); 
+                prc.Dispose();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                Console.Error.WriteLine(ex.ToString());
+            }
         }
 
         private void toolStripButtonHelp_Click(object sender, EventArgs e)

@@ -10,6 +10,7 @@
  */
 #define _GNU_SOURCE
 #include <crypt.h>
+#include <errno.h>
 #include <pwd.h>
 #include <shadow.h>
 #include <stdio.h>
@@ -132,12 +133,13 @@ static int check_account(const char *domain, const char *user, const char *passw
 EXPORT BOOL LogonUser(const char *user, const char *domain, const char *password,
                       int logonType, int logonProvider, void **token)
 {
+	/* errno too: Mono keeps it as the last error of a SetLastError import. */
 	if (!check_account(domain, user, password)) {
-		last_error = ERROR_LOGON_FAILURE;
+		errno = last_error = ERROR_LOGON_FAILURE;
 		return 0;
 	}
 	*token = (void *)1;
-	last_error = ERROR_SUCCESS;
+	errno = last_error = ERROR_SUCCESS;
 	return 1;
 }
 

@@ -8,7 +8,7 @@ namespace tools
 	/// </summary>
     public class Logon : IDisposable
     {
-        [DllImport("advapi32.dll")]
+        [DllImport("advapi32.dll", SetLastError = true)]
 		private static extern bool LogonUser(string lpszUsername, string lpszDomain, string lpszPassword,
 			int dwLogonType, int dwLogonProvider, ref IntPtr phToken);
         [DllImport("advapi32.dll")]
@@ -117,7 +117,7 @@ namespace tools
 			}
 
 			// Report logon as successful if can't logon due to password expired, restrictions, or logon hours restrictions.
-			return success || (Logon.GetLastError() == 1327);
+			return success || (Marshal.GetLastWin32Error() == 1327);
         }
 		
 		// Attempt to logon as the specified user, or store the logged on userHandle
@@ -147,7 +147,7 @@ namespace tools
 
                 // Report logon as successful if can't logon due to password expired, restrictions, or logon hours restrictions.
                 // If this error is returned from a logon attempt it is considered successful.
-                if (success || Logon.GetLastError() == 1327)
+                if (success || Marshal.GetLastWin32Error() == 1327)
                     success = Logon.ImpersonateLoggedOnUser(userHandle);
                 return success;
             }

@@ -22,6 +22,7 @@ namespace tools
         /// <summary>
         /// TEXTMETRIC  struct taken directly from API call
         /// </summary>
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct TEXTMETRIC
         {
             /// <summary>

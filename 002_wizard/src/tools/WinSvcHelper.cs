@@ -13,11 +13,13 @@ namespace tools
         /// </summary>
         public static void ForceStartService(string name)
         {
-            ServiceController svc = new ServiceController(name);
-            if (svc.Status != ServiceControllerStatus.Running)
+            using (ServiceController svc = new ServiceController(name))
             {
-                EnableService(name);
-                StartService(name);
+                if (svc.Status != ServiceControllerStatus.Running)
+                {
+                    EnableService(name);
+                    StartService(name);
+                }
             }
         }
 
@@ -51,22 +53,24 @@ namespace tools
 
         public static void StartService(string name)
         {
-            ServiceController svc = new ServiceController(name);
-            // Start is called for every state other than Running, including Paused and
-            // StartPending.
-            if ((svc.Status & ServiceControllerStatus.Running) == 0)
+            using (ServiceController svc = new ServiceController(name))
             {
-                svc.Start();
-                // The one-second pause gives the service time to change state before Status is
-                // read again.
-                System.Threading.Thread.Sleep(1000);
-            }
-            // Status is a cached snapshot, so this check sees the value read before Start was
-            // called unless the controller is refreshed.
-            if (svc.Status == ServiceControllerStatus.Paused)
-            {
-                svc.Continue();
-                System.Threading.Thread.Sleep(1000);
+                // Start is called only for a stopped service; one that is starting, stopping or
+                // paused would refuse it.
+                if (svc.Status == ServiceControllerStatus.Stopped)
+                {
+                    svc.Start();
+                    // The one-second pause gives the service time to change state before Status is
+                    // read again.
+                    System.Threading.Thread.Sleep(1000);
+                }
+                // Status is a cached snapshot, so this check sees the value read before Start was
+                // called unless the controller is refreshed.
+                if (svc.Status == ServiceControllerStatus.Paused)
+                {
+                    svc.Continue();
+                    System.Threading.Thread.Sleep(1000);
+                }
             }
         }
     }

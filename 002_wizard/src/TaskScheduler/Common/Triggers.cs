@@ -488,9 +488,8 @@ namespace TaskScheduler.Common
             // not totals, so a period of 90000 s (25 h) prints as "1 hour(s) 0 minute(s)".
             TimeSpan spn = new TimeSpan(0, 0, (int)periodSeconds);
 
-            // Exactly 3600 takes the minutes branch, and spn.Minutes is then 0, so the text reads
-            // "0 minute(s)".
-            if (periodSeconds > 3600)
+            // From one hour up the hours are shown, so exactly 3600 reads "1 hour(s) 0 minute(s)".
+            if (periodSeconds >= 3600)
                 str.AppendFormat("{0} hour(s) {1} minute(s)", spn.Hours, spn.Minutes);
             else
                 str.AppendFormat("{0} minute(s)", spn.Minutes);

@@ -429,12 +429,6 @@ namespace TaskScheduler.Common
 		public void AddTask(global::TaskScheduler.Common.Task task)
 		{
             ITaskFolder root = taskScheduler.GetFolder("");
-            string[] names = this.RegisteredTasksNames;
-            ArrayList arNames = new ArrayList(names);
-            if( arNames.Contains(task.Name) )
-            {
-                root.DeleteTask(task.Name, 0);
-            }
             ITaskDefinition definition = taskScheduler.NewTask(0);
 
             SaveTag(definition, task);
@@ -496,6 +490,13 @@ namespace TaskScheduler.Common
             else
             {
                 principal.LogonType = _TASK_LOGON_TYPE.TASK_LOGON_INTERACTIVE_TOKEN;
+            }
+            // A task of the same name is deleted only now, when the new definition is complete.
+            string[] names = this.RegisteredTasksNames;
+            ArrayList arNames = new ArrayList(names);
+            if( arNames.Contains(task.Name) )
+            {
+                root.DeleteTask(task.Name, 0);
             }
             if (principal.LogonType != _TASK_LOGON_TYPE.TASK_LOGON_SERVICE_ACCOUNT)
             {
@@ -843,12 +844,27 @@ namespace TaskScheduler.Common
 
                 MemoryStream ms = new MemoryStream(bb, false);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                bf.Binder = new TagBinder();
 
                 task.Tag = bf.Deserialize(ms);
             }
             else
             {
                 task.Tag = null;
+            }
+        }
+
+        /// <summary>
+        /// The data field of any task in the folder is read, also one that another program wrote,
+        /// so it may bring back only the Guid that SaveTag writes for this program's tasks.
+        /// </summary>
+        private sealed class TagBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                if (typeName != typeof(Guid).FullName)
+                    throw new System.Runtime.Serialization.SerializationException("Unexpected type in the task data: " + typeName);
+                return typeof(Guid);
             }
         }
 		#endregion

@@ -339,74 +339,83 @@ namespace TaskScheduler.Common
             Logon userLogon = new Logon();
             // Impersonation has to be in place before the job is created, so the job is created
             // under the custom user. Otherwise the system treats the task as hidden for that user.
-            ImpersonateTask(task, userLogon);
-
-            // The trigger is converted before the job is created, so an unsupported trigger kind
-            // or a bad days or months string throws before anything is created.
-            global::TaskScheduler.WinXP.Trigger myTrigger = CreateSchedulerTrigger(task.Trigger);
-
-            global::TaskScheduler.WinXP.Task newTask = scheduledTasks.CreateTask(task.Name);
-
-            newTask.MaxRunTimeLimited = false;
-            newTask.Comment = task.Description;
-            
-            // This check runs after CreateTask, so a task with an unsupported action throws once
-            // the new job object already exists.
-            if (task.Action == null || task.Action.ActionId != TaskAction.StartApp)
-                throw new Exception("Supported only TaskAction.StartApp action type");
-
-            StartAppAction startAppAction = (StartAppAction)task.Action;
-            newTask.ApplicationName = startAppAction.FileName;
-            newTask.Parameters = startAppAction.Arguments;
-            // The working directory is set to the folder that contains the program.
-            newTask.WorkingDirectory = Path.GetDirectoryName(startAppAction.FileName);
-
-            newTask.Triggers.Add(myTrigger);
-
-            // set a default empty value
-            string windowsUserName = "";
-            // check if the domain is available and add it to the windows user name
-            if (SystemInformation.UserDomainName.Length != 0)
-                windowsUserName = SystemInformation.UserDomainName + "\\";
-            // add the user name
-            windowsUserName += SystemInformation.UserName;
-
-            // check if this is a logon or startup trigger, in this case set the account information/credentials
-            // the account information is required by the system to see the trigger
-            if (task.Trigger.EventId == TaskEvent.Logon)
+            global::TaskScheduler.WinXP.Task newTask = null;
+            try
             {
-                LogonTrigger trigger = (LogonTrigger)task.Trigger;
+                ImpersonateTask(task, userLogon);
 
-                // run task only when user is logged on
-                newTask.Flags = global::TaskScheduler.WinXP.TaskFlags.RunOnlyIfLoggedOn;
-                if (trigger.UserLogonType == LogonTrigger.LogonType.CustomUser)
-                    newTask.SetAccountInformation(trigger.UserName, trigger.Password);
+                // The trigger is converted before the job is created, so an unsupported trigger kind
+                // or a bad days or months string throws before anything is created.
+                global::TaskScheduler.WinXP.Trigger myTrigger = CreateSchedulerTrigger(task.Trigger);
+
+                newTask = scheduledTasks.CreateTask(task.Name);
+
+                newTask.MaxRunTimeLimited = false;
+                newTask.Comment = task.Description;
+            
+                // This check runs after CreateTask, so a task with an unsupported action throws once
+                // the new job object already exists.
+                if (task.Action == null || task.Action.ActionId != TaskAction.StartApp)
+                    throw new Exception("Supported only TaskAction.StartApp action type");
+
+                StartAppAction startAppAction = (StartAppAction)task.Action;
+                newTask.ApplicationName = startAppAction.FileName;
+                newTask.Parameters = startAppAction.Arguments;
+                // The working directory is set to the folder that contains the program.
+                newTask.WorkingDirectory = Path.GetDirectoryName(startAppAction.FileName);
+
+                newTask.Triggers.Add(myTrigger);
+
+                // set a default empty value
+                string windowsUserName = "";
+                // check if the domain is available and add it to the windows user name
+                if (SystemInformation.UserDomainName.Length != 0)
+                    windowsUserName = SystemInformation.UserDomainName + "\\";
+                // add the user name
+                windowsUserName += SystemInformation.UserName;
+
+                // check if this is a logon or startup trigger, in this case set the account information/credentials
+                // the account information is required by the system to see the trigger
+                if (task.Trigger.EventId == TaskEvent.Logon)
+                {
+                    LogonTrigger trigger = (LogonTrigger)task.Trigger;
+
+                    // run task only when user is logged on
+                    newTask.Flags = global::TaskScheduler.WinXP.TaskFlags.RunOnlyIfLoggedOn;
+                    if (trigger.UserLogonType == LogonTrigger.LogonType.CustomUser)
+                        newTask.SetAccountInformation(trigger.UserName, trigger.Password);
+                    else
+                        newTask.SetAccountInformation(windowsUserName, null);
+                }
+                else if (task.Trigger.EventId == TaskEvent.Startup)
+                {
+                    StartupTrigger trigger = (StartupTrigger)task.Trigger;
+                    // A startup trigger with an empty password is saved with an empty account name.
+                    // The user name is ignored in that case.
+                    if (trigger.Password.Length != 0)
+                        newTask.SetAccountInformation(trigger.UserName, trigger.Password);
+                    else
+                        newTask.SetAccountInformation("", null);
+                }
                 else
+                {
                     newTask.SetAccountInformation(windowsUserName, null);
-            }
-            else if (task.Trigger.EventId == TaskEvent.Startup)
-            {
-                StartupTrigger trigger = (StartupTrigger)task.Trigger;
-                // A startup trigger with an empty password is saved with an empty account name.
-                // The user name is ignored in that case.
-                if (trigger.Password.Length != 0)
-                    newTask.SetAccountInformation(trigger.UserName, trigger.Password);
-                else
-                    newTask.SetAccountInformation("", null);
-            }
-            else
-            {
-                newTask.SetAccountInformation(windowsUserName, null);
-                newTask.Flags = global::TaskScheduler.WinXP.TaskFlags.RunOnlyIfLoggedOn;
-            }
+                    newTask.Flags = global::TaskScheduler.WinXP.TaskFlags.RunOnlyIfLoggedOn;
+                }
             
-            if (task.Tag != null)
-                newTask.Tag = task.Tag;
+                if (task.Tag != null)
+                    newTask.Tag = task.Tag;
 
-            newTask.Save();
-            // Revert runs only when every earlier step succeeds. If an exception is thrown before
-            // this line, the impersonation is left in place.
-            userLogon.Revert();
+                newTask.Save();
+            }
+            finally
+            {
+                // Whether or not a step threw, the job is released and the impersonation is
+                // reverted.
+                if (newTask != null)
+                    newTask.Dispose();
+                userLogon.Revert();
+            }
         }
 
         private void ImpersonateTask(Task task, Logon userLogon)
@@ -445,9 +454,9 @@ namespace TaskScheduler.Common
 
         public void DeteteTask(string name)
         {
-            // The extension is replaced with job, so a name such as "Backup" is deleted as
-            // "Backup.job".
-            scheduledTasks.DeleteTask(Path.ChangeExtension(name, "job"));
+            // The job extension is added to the whole name, so "Backup 1.2" is deleted as
+            // "Backup 1.2.job".
+            scheduledTasks.DeleteTask(name + ".job");
         }
 
         private static global::TaskScheduler.WinXP.Trigger CreateSchedulerTrigger(global::TaskScheduler.Common.Trigger taskTrigger)

@@ -21,9 +21,11 @@ namespace tools.GlobalOptions
 				// Open the LOCAL_MACHINE/Software key
                 RegistryKey root = Microsoft.Win32.Registry.LocalMachine;
                 // The single-argument OpenSubKey opens the key read-only.
-                RegistryKey regkey = root.OpenSubKey("SOFTWARE\\Friendly Software\\Friendly Scheduler");
-				// Return value of the key
-                return regkey.GetValue("InstallDir").ToString();
+                using (RegistryKey regkey = root.OpenSubKey("SOFTWARE\\Friendly Software\\Friendly Scheduler"))
+                {
+                    // Return value of the key
+                    return regkey.GetValue("InstallDir").ToString();
+                }
 	        }
             catch (Exception)
             {

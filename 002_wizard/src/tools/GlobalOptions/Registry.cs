@@ -29,8 +29,10 @@ namespace tools.GlobalOptions
             try
             {
                 RegistryKey machineRk = Microsoft.Win32.Registry.LocalMachine;
-                RegistryKey softwareSubKey = machineRk.OpenSubKey("SOFTWARE\\Friendly Software\\Friendly Scheduler", false);
-                return (int)softwareSubKey.GetValue(name);
+                using (RegistryKey softwareSubKey = machineRk.OpenSubKey("SOFTWARE\\Friendly Software\\Friendly Scheduler", false))
+                {
+                    return (int)softwareSubKey.GetValue(name);
+                }
             }
             catch (System.Exception)
             {

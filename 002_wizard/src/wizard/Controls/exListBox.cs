@@ -32,13 +32,22 @@ namespace wizard.Controls
         private  System.Windows.Forms.ImageList _imageList;
 
         /// <summary>
-        /// Only the components container is disposed here.
+        /// The fonts are not disposed here: they may be the caller's.
         /// </summary>
         protected override void Dispose( bool disposing )
         {
             if( disposing && (components != null) )
             {
                 components.Dispose();
+            }
+            if( disposing && (_bufferGraphics != null) )
+            {
+                _bufferGraphics.Dispose();
+                _backBitmap.Dispose();
+            }
+            if( disposing && (_fmt != null) )
+            {
+                _fmt.Dispose();
             }
             base.Dispose( disposing );
         }

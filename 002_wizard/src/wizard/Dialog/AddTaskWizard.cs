@@ -367,12 +367,15 @@ namespace wizard.Dialog {
           return base.ProcessDialogKey(keyData);
         }
 
+        // Back and Next act only while their buttons are enabled.
         switch (keyData) {
           case System.Windows.Forms.Keys.Back:
-            btnBack_Click(null, null);
+            if (btnBack.Enabled)
+              btnBack_Click(null, null);
             return true;
           case System.Windows.Forms.Keys.Return:
-            btnNext_Click(null, null);
+            if (btnNext.Enabled)
+              btnNext_Click(null, null);
             return true;
           case System.Windows.Forms.Keys.Escape:
             btnCancel_Click(null, null);
@@ -496,14 +499,14 @@ namespace wizard.Dialog {
       Cursor = System.Windows.Forms.Cursors.WaitCursor;
 
       try {
-        if (bEditMode == true) {
-          // The task under its previous name is deleted before the task is created, so a renamed
-          // task does not leave the old one behind.
-          wizard.Task.TaskSettings.DeleteTask(prevTaskName);
-        }
-
         // Make task in specified format
         wizard.Task.TaskSettings.MakeTask(taskSettings, false, bStandAlone);
+
+        if (bEditMode == true && prevTaskName != taskSettings.TaskName) {
+          // The task under its previous name is deleted once the task is made, so a renamed task
+          // does not leave the old one behind and a failure keeps it.
+          wizard.Task.TaskSettings.DeleteTask(prevTaskName);
+        }
 
         RefreshTasksStatus();
         Cursor = prevCursor;
@@ -834,12 +837,19 @@ namespace wizard.Dialog {
       , System.Windows.Forms.Keys keyData) {
       if (keyData == System.Windows.Forms.Keys.F1) {
         // F1 opens the help file that sits next to the running executable, through the shell.
-        string startupPath
-          = Path.GetDirectoryName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
-        System.Diagnostics.Process process = new System.Diagnostics.Process();
-        process.StartInfo.FileName = Path.Combine(startupPath, "Friendly Scheduler.chm");
-        process.StartInfo.UseShellExecute = true;
-        process.Start();
+        try {
+          string startupPath
+            = Path.GetDirectoryName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
+          System.Diagnostics.Process process = new System.Diagnostics.Process();
+          process.StartInfo.FileName = Path.Combine(startupPath, "Friendly Scheduler.chm");
+          process.StartInfo.UseShellExecute = true;
+          process.Start();
+          process.Dispose();
+        }
+        catch (Exception ex) {
+          System.Windows.Forms.MessageBox.Show(ex.Message, Properties.Resources.s_AppName
+            , System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+        }
 
         return true;
       }

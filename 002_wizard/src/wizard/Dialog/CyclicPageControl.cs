@@ -198,10 +198,10 @@ namespace wizard.Dialog
             // inspect limited period limits 
             TimeSpan span;
             int minutes;
-            // The window is measured as an absolute difference of the two times of day, so From
-            // 22:00 and To 02:00 gives 20 hours, not the 4 hours that cross midnight.
-            span = dateTimeBetweenFrom.Value.TimeOfDay - dateTimeBetweenTo.Value.TimeOfDay;
-            minutes = (int)(span.TotalMinutes > 0 ? span.TotalMinutes : -span.TotalMinutes);
+            // The window runs from From to To and may cross midnight, as the scheduler adaptors
+            // take it: From 22:00 and To 02:00 gives 4 hours.
+            span = dateTimeBetweenTo.Value.TimeOfDay - dateTimeBetweenFrom.Value.TimeOfDay;
+            minutes = (int)(span.TotalMinutes >= 0 ? span.TotalMinutes : 1440 + span.TotalMinutes);
 
             if (checkBoxBetween.Checked && minutes == 0)
             {

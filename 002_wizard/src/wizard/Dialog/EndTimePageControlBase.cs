@@ -98,7 +98,10 @@ namespace wizard.Dialog
         private void EndTimePageControlBase_Load(object sender, EventArgs e)
         {
             // Under Task Scheduler V1 the default end is now, otherwise one day from now. Both
-            // pickers get the full value; one uses its date part and the other its time part.
+            // pickers get the full value; one uses its date part and the other its time part. An
+            // end date set before the page is first shown (an edited task's) is kept.
+            if (UseEndDate)
+                return;
             if (WinVer.IsTaskSchedulerV1())
             {
                 datePickerEnd.Value = DateTime.Now;

@@ -38,6 +38,9 @@ namespace wizard.Dialog
                 {
                     components.Dispose();
                 }
+                // Only the control of the current mode is in the panel and disposed with it.
+                controlByWindow.Dispose();
+                controlByProcess.Dispose();
             }
             base.Dispose( disposing );
         }

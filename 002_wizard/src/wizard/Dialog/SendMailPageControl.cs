@@ -256,7 +256,7 @@ namespace wizard.Dialog
 				foreach( string part in sAttached.Split(new char[] { ';' }) )
 					{
 					if( part.Trim().Length > 0 )
-						arrAttachedFiles.Add( part ) ;
+						arrAttachedFiles.Add( part.Trim() ) ;
 					}
 				}
 			foreach( string file in arrAttachedFiles )
@@ -347,9 +347,9 @@ namespace wizard.Dialog
 			set
 				{
 				smtpOptions = value ;
-				// Status is taken from the loaded options, so no probe runs. UseMAPI false marks
-				// MAPI as No, and the advanced dialog then no longer offers it.
-				mapiStatus = value.UseMAPI ? MapiStatus.Available : MapiStatus.No ;
+				// Status is taken from the loaded options when they use MAPI. Otherwise it is left
+				// Unknown, so CheckMapiStatus probes before the advanced dialog offers MAPI.
+				mapiStatus = value.UseMAPI ? MapiStatus.Available : MapiStatus.Unknown ;
 				}
 		}
 
@@ -526,7 +526,7 @@ namespace wizard.Dialog
 					while( (s = readerLog.ReadLine()) != null )
 						{
 						Match m = re.Match(s) ;
-						if( m != null && m.Groups.Count > 1 )
+						if( m.Success )
 							sLog += m.Groups[1]+Environment.NewLine ;
 						}
 					EmailSentReport report = new EmailSentReport() ;

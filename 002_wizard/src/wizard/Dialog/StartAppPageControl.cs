@@ -179,7 +179,9 @@ namespace wizard.Dialog
         private void OnItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
         {
             // Picking an installed application replaces any typed path with its shortcut and drops
-            // previous arguments.
+            // previous arguments; a deselection leaves both.
+            if (!e.IsSelected)
+                return;
             textBoxPath.Text = listView.GetApplicationItem(e.ItemIndex).shortcut;
             textBoxArguments.Text = "";
         }
@@ -198,6 +200,7 @@ namespace wizard.Dialog
             ofd.Multiselect = false;
             if (ofd.ShowDialog(this) == DialogResult.OK)
                 textBoxPath.Text = ofd.FileName;
+            ofd.Dispose();
         }
         #endregion buttonBrowse_Click
 
@@ -293,6 +296,7 @@ namespace wizard.Dialog
                 else // Append at cursor position
                     textBoxPath.Paste(dlg.Macro);
             }
+            dlg.Dispose();
         }
         #endregion buttonMacroPath_Click
 
@@ -314,6 +318,7 @@ namespace wizard.Dialog
                 else  // Append at cursor position
                     textBoxArguments.Paste(dlg.Macro);
             }
+            dlg.Dispose();
         }
         #endregion buttonMacroArgs_Click
 

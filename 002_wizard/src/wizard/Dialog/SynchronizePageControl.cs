@@ -168,6 +168,7 @@ namespace wizard.Dialog
                 {
                     advancedSettings = dlg.Options;
                 }
+                dlg.Dispose();
             }
         }
 
@@ -209,6 +210,7 @@ namespace wizard.Dialog
                 else
                     textBox.Paste(dlg.Macro);
             }
+            dlg.Dispose();
         }
 
         /// <summary>

@@ -336,7 +336,7 @@ namespace wizard.Task
 			// 1.Create task file
 			//
 			String sTasksFolder = tools.GlobalOptions.Directories.GetTasksDirectory();
-			String fileName = Path.Combine(sTasksFolder, Path.ChangeExtension(settings.TaskName, "xml"));
+			String fileName = Path.Combine(sTasksFolder, settings.TaskName + ".xml");
 
 			if ( Directory.Exists(sTasksFolder) == false)
 			{

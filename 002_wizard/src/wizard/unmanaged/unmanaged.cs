@@ -29,6 +29,7 @@ namespace wizard.@unmanaged
         [MarshalAs(UnmanagedType.FunctionPtr)]
         public BrowseCallBackProc callback;
         public IntPtr lparam;
+        public int image;
     }
 
     /// <summary>

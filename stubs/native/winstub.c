@@ -35,8 +35,6 @@ typedef int BOOL;
 #define ERROR_SUCCESS 0
 #define ERROR_LOGON_FAILURE 1326
 
-static __thread int last_error;
-
 /* ---- user32 ---------------------------------------------------------------------------- */
 
 static void find_swf(void *data, void *user_data)
@@ -133,13 +131,13 @@ static int check_account(const char *domain, const char *user, const char *passw
 EXPORT BOOL LogonUser(const char *user, const char *domain, const char *password,
                       int logonType, int logonProvider, void **token)
 {
-	/* errno too: Mono keeps it as the last error of a SetLastError import. */
+	/* Mono keeps errno as the last error of a SetLastError import. */
 	if (!check_account(domain, user, password)) {
-		errno = last_error = ERROR_LOGON_FAILURE;
+		errno = ERROR_LOGON_FAILURE;
 		return 0;
 	}
 	*token = (void *)1;
-	errno = last_error = ERROR_SUCCESS;
+	errno = ERROR_SUCCESS;
 	return 1;
 }
 
@@ -147,7 +145,6 @@ EXPORT BOOL LogonUser(const char *user, const char *domain, const char *password
 EXPORT BOOL ImpersonateLoggedOnUser(void *token) { return token != NULL; }
 EXPORT BOOL RevertToSelf(void) { return 1; }
 EXPORT BOOL CloseHandle(void *handle) { return 1; }
-EXPORT int GetLastError(void) { return last_error; }
 
 /* ---- PowrProf -------------------------------------------------------------------------- */
 

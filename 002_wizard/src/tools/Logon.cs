@@ -17,8 +17,6 @@ namespace tools
 		private static extern bool RevertToSelf();
 		[DllImport("kernel32.dll")]
 		private static extern bool CloseHandle(IntPtr handle);
-        [DllImport("kernel32.dll")]
-        private static extern int GetLastError();
 
         // Windows 2000 specific stuff
         [DllImport("cli.dll")]

@@ -31,6 +31,7 @@
 #define EXPORT __attribute__((visibility("default")))
 
 typedef int BOOL;
+typedef unsigned char BOOLEAN;
 
 #define ERROR_SUCCESS 0
 #define ERROR_LOGON_FAILURE 1326
@@ -165,8 +166,8 @@ static int power_state(const char *word1, const char *word2)
 	return 0;
 }
 
-EXPORT BOOL IsPwrSuspendAllowed(void) { return power_state("mem", "standby"); }
-EXPORT BOOL IsPwrHibernateAllowed(void) { return power_state("disk", NULL); }
+EXPORT BOOLEAN IsPwrSuspendAllowed(void) { return power_state("mem", "standby"); }
+EXPORT BOOLEAN IsPwrHibernateAllowed(void) { return power_state("disk", NULL); }
 
 /* ---- cli.dll --------------------------------------------------------------------------- */
 

@@ -1,9 +1,17 @@
+using System;
 using System.Drawing;
+using System.Runtime.InteropServices;
 
 namespace tools
 {
     public static class ImageHelper
     {
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         /// <summary>
         /// Draws the icon stretched to the given size over a solid background color; a null icon
         /// yields a plain colored square.
@@ -21,9 +29,13 @@ namespace tools
                     var rc = new Rectangle(0, 0, size.Width, size.Height);
                     g.DrawIcon(icon, rc);
                 }
-                // The returned Icon wraps an HICON created from the bitmap, and that handle is not
-                // released here.
-                return Icon.FromHandle(ret.GetHicon());
+                g.Dispose();
+                // An Icon made from a handle does not own it, so the returned Icon is a copy that
+                // owns its own handle, and the HICON made from the bitmap is destroyed here.
+                IntPtr hIcon = ret.GetHicon();
+                Icon result = (Icon)Icon.FromHandle(hIcon).Clone();
+                DestroyIcon(hIcon);
+                return result;
             }
         }
 
@@ -47,9 +59,12 @@ namespace tools
                         var rc = new Rectangle(0, 0, size.Width, size.Height);
                         g.DrawImage(image, rc);
                     }
+                    g.Dispose();
                     // FromHbitmap copies the pixels, so the result stays valid after the temporary
-                    // bitmap is disposed.
-                    retImage = Image.FromHbitmap(ret.GetHbitmap());
+                    // bitmap is disposed, and the HBITMAP is deleted here.
+                    IntPtr hBitmap = ret.GetHbitmap();
+                    retImage = Image.FromHbitmap(hBitmap);
+                    DeleteObject(hBitmap);
                 }
             } else
                 return image;

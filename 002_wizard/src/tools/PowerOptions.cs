@@ -9,9 +9,11 @@ namespace tools
     public static class PowerOptions
     {
         [DllImport("PowrProf.dll")]
+        [return: MarshalAs(UnmanagedType.U1)]
         public static extern bool IsPwrSuspendAllowed();
 
         [DllImport("PowrProf.dll")]
+        [return: MarshalAs(UnmanagedType.U1)]
         public static extern bool IsPwrHibernateAllowed();
     }
 }

@@ -754,39 +754,55 @@ namespace TaskScheduler.Common
 
         public void RunTask(string name)
         {
-            // If Run throws, Close is never reached and the task object is left open.
             global::TaskScheduler.WinXP.Task task = scheduledTasks.OpenTask(name);
-            task.Run();
-            task.Close();
+            try
+            {
+                task.Run();
+            }
+            finally
+            {
+                task.Close();
+            }
         }
 
         public void ChangeStatus(string name, bool bEnabled)
         {
             global::TaskScheduler.WinXP.Task task = scheduledTasks.OpenTask(name);
-
-            if (bEnabled)
+            try
             {
-                // Only the Disabled bit is changed, and all other flags are kept.
-                task.Flags &= ~global::TaskScheduler.WinXP.TaskFlags.Disabled;
-            }
-            else
-            {
-                task.Flags |= global::TaskScheduler.WinXP.TaskFlags.Disabled;
-            }
+                if (bEnabled)
+                {
+                    // Only the Disabled bit is changed, and all other flags are kept.
+                    task.Flags &= ~global::TaskScheduler.WinXP.TaskFlags.Disabled;
+                }
+                else
+                {
+                    task.Flags |= global::TaskScheduler.WinXP.TaskFlags.Disabled;
+                }
 
-            task.Save();
-            task.Close();
+                task.Save();
+            }
+            finally
+            {
+                task.Close();
+            }
         }
 
         public void ChangeName(string name, string newName)
         {
             // open the existing task and change its name
             global::TaskScheduler.WinXP.Task task = scheduledTasks.OpenTask(name);
-            // save it with the new name, creating the .job file
-            task.Save(newName);
+            try
+            {
+                // save it with the new name, creating the .job file
+                task.Save(newName);
+            }
+            finally
+            {
+                task.Close();
+            }
             // The old job is deleted only after the save under the new name has finished, so a
             // failed save leaves the original in place.
-            task.Close();
 
             // delete the old task
             scheduledTasks.DeleteTask(name); 

@@ -47,8 +47,10 @@ namespace tools.GlobalOptions
         public static void SetIntValue(string name, int value)
         {
             RegistryKey machineRk = Microsoft.Win32.Registry.LocalMachine;
-            RegistryKey softwareSubKey = machineRk.OpenSubKey("SOFTWARE\\Friendly Software\\Friendly Scheduler", true);
-            softwareSubKey.SetValue(name, (Int32)value, RegistryValueKind.DWord);
+            using (RegistryKey softwareSubKey = machineRk.OpenSubKey("SOFTWARE\\Friendly Software\\Friendly Scheduler", true))
+            {
+                softwareSubKey.SetValue(name, (Int32)value, RegistryValueKind.DWord);
+            }
         }
 
         /// <summary>
@@ -60,8 +62,10 @@ namespace tools.GlobalOptions
             try
             {
                 RegistryKey machineRk = Microsoft.Win32.Registry.LocalMachine;
-                RegistryKey softwareSubKey = machineRk.OpenSubKey("SOFTWARE\\Friendly Software\\Friendly Scheduler", false);
-                return (string)softwareSubKey.GetValue(name);
+                using (RegistryKey softwareSubKey = machineRk.OpenSubKey("SOFTWARE\\Friendly Software\\Friendly Scheduler", false))
+                {
+                    return (string)softwareSubKey.GetValue(name);
+                }
             }
             catch (System.Exception)
             {
@@ -75,8 +79,10 @@ namespace tools.GlobalOptions
         public static void SetStringValue(string name, string value)
         {
             RegistryKey machineRk = Microsoft.Win32.Registry.LocalMachine;
-            RegistryKey softwareSubKey = machineRk.OpenSubKey("SOFTWARE\\Friendly Software\\Friendly Scheduler", true);
-            softwareSubKey.SetValue(name, (String)value, RegistryValueKind.String);
+            using (RegistryKey softwareSubKey = machineRk.OpenSubKey("SOFTWARE\\Friendly Software\\Friendly Scheduler", true))
+            {
+                softwareSubKey.SetValue(name, (String)value, RegistryValueKind.String);
+            }
         }
     }
 }

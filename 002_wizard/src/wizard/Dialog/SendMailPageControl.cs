@@ -415,6 +415,7 @@ namespace wizard.Dialog
 
 				smtpOptions.Save( s_MailDefaultsConfig ) ;
 				}
+			dlg.Dispose() ;
 		}
 
 		private void CheckMapiStatus()
@@ -457,6 +458,7 @@ namespace wizard.Dialog
 				else
 					textBoxAttached.Paste( dlg.Macro ) ;
 				}
+			dlg.Dispose() ;
 		}
 
 		private void buttonTest_Click(object sender, EventArgs e)
@@ -534,6 +536,7 @@ namespace wizard.Dialog
 					report.Log = sLog ;
 					readerLog.Close();
 					report.ShowDialog( win ) ;
+					report.Dispose() ;
 					}
 				}
 			catch( Exception ex )

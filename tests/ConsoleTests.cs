@@ -110,7 +110,7 @@ namespace Tests
                 Assert.True(new Scheduler().ReadTask("alpha").Enabled);
 
                 Call(form, "itemRun_Click", null, EventArgs.Empty);
-                Assert.True(Until(() => new Scheduler().ReadTask("alpha").__LastRunTime.Year > 1900));
+                Assert.True(Until(() => new Scheduler().ReadTask("alpha").LastRunTime.Year > 1900));
 
                 // A click on the name column sorts ascending, a second click descending.
                 Call(form, "listViewTasks_ColumnClick", list, new ColumnClickEventArgs(0));

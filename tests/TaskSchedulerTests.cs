@@ -125,11 +125,11 @@ namespace Tests
 
             DateTime started = DateTime.Now.AddSeconds(-1);
             scheduler.RunTask("job");
-            Assert.InRange(scheduler.ReadTask("job").__LastRunTime, started, DateTime.Now);
+            Assert.InRange(scheduler.ReadTask("job").LastRunTime, started, DateTime.Now);
             Task ran = scheduler.ReadTask("job");
             Assert.True(Until(() => scheduler.ReadTaskDetails(ref ran, false).LastResult == 3));
 
-            scheduler.DeteteTask("job");
+            scheduler.DeleteTask("job");
             Assert.Empty(scheduler.RegisteredTasksNames);
             Assert.Throws<FileNotFoundException>(() => scheduler.ReadTask("job"));
         }
@@ -199,7 +199,7 @@ namespace Tests
 
             DateTime started = DateTime.Now.AddSeconds(-1);
             xp.RunTask("job");
-            Assert.InRange(xp.ReadTask("job").__LastRunTime, started, DateTime.Now);
+            Assert.InRange(xp.ReadTask("job").LastRunTime, started, DateTime.Now);
             Task ran = xp.ReadTask("job");
             Assert.True(Until(() => xp.ReadTaskDetails(ref ran, false).LastResult == 4));
 
@@ -209,10 +209,10 @@ namespace Tests
             Assert.Equal("about job", renamed.Description);
             Assert.Equal(4, xp.ReadTaskDetails(ref renamed, false).LastResult);
 
-            xp.DeteteTask("renamed");
+            xp.DeleteTask("renamed");
             Assert.Empty(xp.RegisteredTasksNames);
             xp.AddTask(NewTask("backup 1.2", new IdleTrigger()));
-            xp.DeteteTask("backup 1.2");
+            xp.DeleteTask("backup 1.2");
             Assert.Empty(xp.RegisteredTasksNames);
         }
     }

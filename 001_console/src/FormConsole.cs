@@ -170,7 +170,7 @@ namespace console
             }
             else
             {
-                entry.lastRunTime = task.__LastRunTime;
+                entry.lastRunTime = task.LastRunTime;
             }
             return entry;
         }
@@ -583,7 +583,7 @@ namespace console
                     foreach (ListViewItem item in listViewTasks.SelectedItems)
                     {
                         ListEntry entry = (ListEntry)item.Tag;
-                        _scheduler.DeteteTask(entry.task.Name);
+                        _scheduler.DeleteTask(entry.task.Name);
                     }
 
                     EnumerateTasks(_scheduler);

@@ -6,9 +6,6 @@ using tools;
 
 namespace TaskScheduler.Common
 {
-    /// <summary>
-    /// DeteteTask is spelled this way in the contract; implementers must match it.
-    /// </summary>
     internal interface ITaskSchedulerAdaptor
     {
         void Connect(string server, string user, string domain, string password);
@@ -21,7 +18,7 @@ namespace TaskScheduler.Common
         /// </summary>
         TaskDetails ReadTaskDetails(ref Task task, bool bReadTrigger);
         void AddTask(Task task);
-        void DeteteTask(String name);
+        void DeleteTask(String name);
         void RunTask(String name);
         void ChangeStatus(String name, bool bEnabled);
         void ChangeName(String name, String newName);

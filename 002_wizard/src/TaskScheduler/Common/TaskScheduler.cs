@@ -82,9 +82,9 @@ namespace TaskScheduler.Common
             return impl.ReadTaskDetails(ref task, bReadTrigger);
         }
 
-        public void DeteteTask(string name)
+        public void DeleteTask(string name)
         {
-            impl.DeteteTask(name);
+            impl.DeleteTask(name);
         }
 
         public void RunTask(string name)
@@ -147,7 +147,7 @@ namespace TaskScheduler.Common
             set { _nextRunTime = value; }
         }
 
-        public DateTime __LastRunTime
+        public DateTime LastRunTime
         {
             get { return _lastRunTime; }
             set { _lastRunTime = value; }
@@ -223,7 +223,7 @@ namespace TaskScheduler.Common
             return (this.Name == task.Name) &&
                    (this.Description == task.Description) &&                   
                    (this.NextRunTime == task.NextRunTime) &&
-                   (this.__LastRunTime == task.__LastRunTime) &&
+                   (this.LastRunTime == task.LastRunTime) &&
                    (this.Enabled == task.Enabled) &&
                    (this.Recurrent == task.Recurrent) &&
                    (this.TimeBased == task.TimeBased);

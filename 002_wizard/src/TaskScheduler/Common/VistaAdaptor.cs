@@ -108,7 +108,7 @@ namespace TaskScheduler.Common
 
 			taskCommon.Description = info.Description;
 			taskCommon.NextRunTime = task.NextRunTime;
-			taskCommon.__LastRunTime = task.LastRunTime;
+			taskCommon.LastRunTime = task.LastRunTime;
 
 			RestoreTag(definition, taskCommon);
 
@@ -546,7 +546,7 @@ namespace TaskScheduler.Common
             return curUser;
         }
 
-		public void DeteteTask(string name)
+		public void DeleteTask(string name)
 		{
             ITaskFolder root = taskScheduler.GetFolder("");
             root.DeleteTask(name, 0);

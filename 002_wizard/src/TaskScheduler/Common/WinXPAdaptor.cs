@@ -57,7 +57,7 @@ namespace TaskScheduler.Common
                 foreach (string taskName in arrTasks)
                 {
                     // The scheduler returns names with a .job extension, which is removed here.
-                    // DeteteTask adds the extension back before deleting.
+                    // DeleteTask adds the extension back before deleting.
                     result[i++] = Path.GetFileNameWithoutExtension(taskName);
                 }
 
@@ -75,7 +75,7 @@ namespace TaskScheduler.Common
             // A task is enabled only when the Disabled bit is clear, whatever other flags are set.
             commonTask.Enabled = ((int)global::TaskScheduler.WinXP.TaskFlags.Disabled & (int)task.Flags) == 0;
             commonTask.NextRunTime = task.NextRunTime;
-            commonTask.__LastRunTime = task.MostRecentRunTime; 
+            commonTask.LastRunTime = task.MostRecentRunTime; 
             
             // determine if the task needs a daemon, or if it just runs periodically
             commonTask.Recurrent = false;       // non-recurrent, default
@@ -452,7 +452,7 @@ namespace TaskScheduler.Common
             }
         }
 
-        public void DeteteTask(string name)
+        public void DeleteTask(string name)
         {
             // The job extension is added to the whole name, so "Backup 1.2" is deleted as
             // "Backup 1.2.job".

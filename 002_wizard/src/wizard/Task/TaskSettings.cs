@@ -192,7 +192,7 @@ namespace wizard.Task
 		public static void DeleteTask(String taskName)
 		{
 			TaskScheduler.Common.TaskScheduler ts = new TaskScheduler.Common.TaskScheduler();
-			ts.DeteteTask(taskName);
+			ts.DeleteTask(taskName);
 		}
 
 
@@ -503,7 +503,7 @@ namespace wizard.Task
 			{
 				try 
 				{
-					ts.DeteteTask(settings.TaskName);
+					ts.DeleteTask(settings.TaskName);
 				}
 				catch (System.Exception ex)
 				{

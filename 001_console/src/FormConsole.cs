@@ -310,7 +310,6 @@ namespace console
         {
             if (task.TimeBased)
             {
-                DateTime dtNextRun = task.NextRunTime;
                 return (task.NextRunTime.Year < 1900);
             }
             return false;
@@ -331,9 +330,6 @@ namespace console
                 ? _strikeFont : listViewTasks.Font;
 
             // Add note about application. Do not show it.
-            ListViewItem.ListViewSubItem subItem = new ListViewItem.ListViewSubItem();
-            subItem.Text = task.Description;
-            subItem.Font = _strikeFont;
             item.SubItems.Add(task.Description);
 
             // Get last start
@@ -362,7 +358,6 @@ namespace console
             }
             else
             {
-                DateTime dtNextRun = task.NextRunTime;
                 nextRunTimeText = (task.NextRunTime.Year < 1900 ? "" : task.NextRunTime.ToString()); 
             }
             item.SubItems.Add(nextRunTimeText);
@@ -803,7 +798,7 @@ namespace console
                     ListEntry entry = (ListEntry)item.Tag;
                     Task task = entry.task;
                     task.ChangeStatus(bEnabled);
-                    entry = UpdateTask(item, task.Name, task.Name);
+                    UpdateTask(item, task.Name, task.Name);
                 }
                 UpdateControls();
             }
@@ -850,8 +845,7 @@ namespace console
             }
 
             Size sizeConsole = new Size(tools.GlobalOptions.Registry.GetIntValue("ConsoleWidth"), tools.GlobalOptions.Registry.GetIntValue("ConsoleHeight"));
-            Size minimumSize = this.MinimumSize;
-            if (minimumSize.Width <= sizeConsole.Width
+            if (this.MinimumSize.Width <= sizeConsole.Width
                 && this.MinimumSize.Height <= sizeConsole.Height)
             {
                 this.Size = sizeConsole;
@@ -905,7 +899,7 @@ namespace console
                         }
 
                         entry.task.ChangeName(e.Label);
-                        entry = UpdateTask(listViewTasks.FocusedItem, prevName, e.Label);
+                        UpdateTask(listViewTasks.FocusedItem, prevName, e.Label);
 
                         AutoAlignColumns();
                     }

@@ -76,7 +76,7 @@ namespace wizard
             if (!(System.IO.Directory.Exists(tools.GlobalOptions.Directories.GetSettingsDirectory())))
                 System.IO.Directory.CreateDirectory(tools.GlobalOptions.Directories.GetSettingsDirectory());
 
-            string strPath = System.IO.Path.Combine(tools.GlobalOptions.Directories.GetSettingsDirectory(), "MailDefaults.xml");
+            string strPath = System.IO.Path.Combine(tools.GlobalOptions.Directories.GetSettingsDirectory(), SendMailPageControl.cMailDefaultsConfig);
             // The advanced settings are written to MailDefaults.xml each time Next succeeds,
             // replacing earlier defaults.
             sendMailAction.Advanced.Save(strPath);

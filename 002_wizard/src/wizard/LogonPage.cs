@@ -55,8 +55,7 @@ namespace wizard
         public bool OnNext()
         {
             // check input
-            bool b = Control.ValidateData();
-            if (!b)
+            if (!Control.ValidateData())
             {
                 return false;
             }

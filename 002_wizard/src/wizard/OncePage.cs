@@ -67,9 +67,7 @@ namespace wizard
 
 		public bool OnHelp()
 		{
-			bool cancel = false;
-
-			return cancel;
+			return false;
 		}
 
 		public void OnCleanUp()

@@ -78,8 +78,7 @@ namespace wizard
         void OnActivate(IWizard wizard);
 
         /// <summary>
-        /// OnNext, OnBack and OnCancel return a bool; false presumably keeps the wizard on this
-        /// page.
+        /// OnNext, OnBack and OnCancel return a bool; false keeps the wizard on this page.
         /// </summary>
         bool OnNext();
         bool OnBack();

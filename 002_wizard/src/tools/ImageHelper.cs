@@ -18,9 +18,9 @@ namespace tools
         /// </summary>
         public static Icon PrepareForDraw(Icon icon, Color color, Size size)
         {
-            using (var ret = new Bitmap(size.Width, size.Height))
+            using (var bitmap = new Bitmap(size.Width, size.Height))
             {
-                Graphics g = Graphics.FromImage(ret);
+                Graphics g = Graphics.FromImage(bitmap);
                 g.Clear(color);
                 g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 
@@ -32,7 +32,7 @@ namespace tools
                 g.Dispose();
                 // An Icon made from a handle does not own it, so the returned Icon is a copy that
                 // owns its own handle, and the HICON made from the bitmap is destroyed here.
-                IntPtr hIcon = ret.GetHicon();
+                IntPtr hIcon = bitmap.GetHicon();
                 Icon result = (Icon)Icon.FromHandle(hIcon).Clone();
                 DestroyIcon(hIcon);
                 return result;
@@ -48,9 +48,9 @@ namespace tools
             Image retImage = null;
             if (WinVer.IsWindows2k())
             {
-                using (var ret = new Bitmap(size.Width, size.Height))
+                using (var bitmap = new Bitmap(size.Width, size.Height))
                 {
-                    Graphics g = Graphics.FromImage(ret);
+                    Graphics g = Graphics.FromImage(bitmap);
                     g.Clear(color);
                     g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 
@@ -62,7 +62,7 @@ namespace tools
                     g.Dispose();
                     // FromHbitmap copies the pixels, so the result stays valid after the temporary
                     // bitmap is disposed, and the HBITMAP is deleted here.
-                    IntPtr hBitmap = ret.GetHbitmap();
+                    IntPtr hBitmap = bitmap.GetHbitmap();
                     retImage = Image.FromHbitmap(hBitmap);
                     DeleteObject(hBitmap);
                 }

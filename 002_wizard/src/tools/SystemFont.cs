@@ -40,9 +40,9 @@ namespace tools
             public int tmOverhang;
             public int tmDigitizedAspectX;
             public int tmDigitizedAspectY;
-            public char tmFirschar;
-            public char tmLaschar;
-            public char tmDefaulchar;
+            public char tmFirstChar;
+            public char tmLastChar;
+            public char tmDefaultChar;
             public char tmBreakChar;
             public byte tmItalic;
             public byte tmUnderlined;

@@ -49,7 +49,7 @@ namespace tools.GlobalOptions
             RegistryKey machineRk = Microsoft.Win32.Registry.LocalMachine;
             using (RegistryKey softwareSubKey = machineRk.OpenSubKey("SOFTWARE\\Friendly Software\\Friendly Scheduler", true))
             {
-                softwareSubKey.SetValue(name, (Int32)value, RegistryValueKind.DWord);
+                softwareSubKey.SetValue(name, value, RegistryValueKind.DWord);
             }
         }
 
@@ -81,7 +81,7 @@ namespace tools.GlobalOptions
             RegistryKey machineRk = Microsoft.Win32.Registry.LocalMachine;
             using (RegistryKey softwareSubKey = machineRk.OpenSubKey("SOFTWARE\\Friendly Software\\Friendly Scheduler", true))
             {
-                softwareSubKey.SetValue(name, (String)value, RegistryValueKind.String);
+                softwareSubKey.SetValue(name, value, RegistryValueKind.String);
             }
         }
     }

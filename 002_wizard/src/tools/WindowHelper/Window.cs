@@ -123,14 +123,14 @@ namespace tools.WindowHelper
 			{
 				// WM_GETICON with 0 asks for the small icon, and 1 asks for the big icon. Returns
 				// null when the window has neither.
-				IntPtr m_hIcon = (IntPtr)SendMessage(m_hWnd, WM_GETICON, 0, new IntPtr(0));
-				if( m_hIcon.Equals(new IntPtr(0) ))
+				IntPtr hIcon = (IntPtr)SendMessage(m_hWnd, WM_GETICON, 0, new IntPtr(0));
+				if( hIcon.Equals(new IntPtr(0) ))
 				{
-					m_hIcon = (IntPtr)SendMessage(m_hWnd, WM_GETICON, 1, new IntPtr(0));
-					if( m_hIcon.Equals(new IntPtr(0) ))
+					hIcon = (IntPtr)SendMessage(m_hWnd, WM_GETICON, 1, new IntPtr(0));
+					if( hIcon.Equals(new IntPtr(0) ))
 						return null;
 				}
-				return Icon.FromHandle(m_hIcon);
+				return Icon.FromHandle(hIcon);
 			}
 		}
 		#endregion public properties
@@ -202,19 +202,19 @@ namespace tools.WindowHelper
 			IntPtr ForegroundThreadId = GetWindowThreadProcessId(GetForegroundWindow(), IntPtr.Zero);
 
 			// Get the task's window
-			IntPtr WindowProcess = GetWindowThreadProcessId(m_hWnd, IntPtr.Zero);
+			IntPtr WindowThreadId = GetWindowThreadProcessId(m_hWnd, IntPtr.Zero);
 
 			// If the task's window is not the foreground window, manually attach them together.
-			if (ForegroundThreadId != WindowProcess)
+			if (ForegroundThreadId != WindowThreadId)
 			{
 				// Attach the foreground window with ours
-				AttachThreadInput(ForegroundThreadId, WindowProcess, 1);
+				AttachThreadInput(ForegroundThreadId, WindowThreadId, 1);
 
 				// Set the foreground window
 				SetForegroundWindow(m_hWnd);
 
 				// Detach the window
-				AttachThreadInput(ForegroundThreadId, WindowProcess, 0);
+				AttachThreadInput(ForegroundThreadId, WindowThreadId, 0);
 			}
 			else
 			{ // Simply set the foreground window

@@ -90,7 +90,7 @@ namespace wizard.Dialog
             this.Controls.Add(this.panelList);
             this.Name = "ListPageControl";
             this.Size = new System.Drawing.Size(498, 255);
-            this.Load += new System.EventHandler(this.EventListPageControl_Load);
+            this.Load += new System.EventHandler(this.ListPageControl_Load);
             this.ResumeLayout(false);
         }
 

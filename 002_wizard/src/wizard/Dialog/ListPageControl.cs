@@ -30,7 +30,7 @@ namespace wizard.Dialog
             _wizard = wizard;
         }
 
-        private void EventListPageControl_Load(object sender, EventArgs e)
+        private void ListPageControl_Load(object sender, EventArgs e)
         {
             Font defaultFont = this.Font;
             // The list is built here on Load, not in the constructor. Until Load runs, HasItems,

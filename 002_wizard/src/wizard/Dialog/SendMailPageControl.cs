@@ -410,10 +410,10 @@ namespace wizard.Dialog
 				if( !Directory.Exists( tools.GlobalOptions.Directories.GetSettingsDirectory() ) )
 					Directory.CreateDirectory( tools.GlobalOptions.Directories.GetSettingsDirectory() ) ;
 
-				string s_MailDefaultsConfig = Path.Combine(
+				string strPath = Path.Combine(
 					tools.GlobalOptions.Directories.GetSettingsDirectory(), cMailDefaultsConfig) ;
 
-				smtpOptions.Save( s_MailDefaultsConfig ) ;
+				smtpOptions.Save( strPath ) ;
 				}
 			dlg.Dispose() ;
 		}

@@ -114,7 +114,7 @@ namespace wizard.Dialog
             this.Controls.Add(this.label1);
             this.Name = "StartAppPageControl";
             this.Size = new System.Drawing.Size(498, 255);
-            this.Load += new System.EventHandler(this.StartupPageControl_Load);
+            this.Load += new System.EventHandler(this.StartAppPageControl_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -66,7 +66,7 @@ namespace wizard.Dialog
             _wizard.ForceNext();
         }
 
-        private void StartupPageControl_Load(object sender, System.EventArgs e)
+        private void StartAppPageControl_Load(object sender, System.EventArgs e)
         {
             // The text boxes' context menus open the same macro dialog as the buttons.
             TextBoxMacro.ReplaceMenuToExtended(textBoxPath, new EventHandler(this.buttonMacroPath_Click));

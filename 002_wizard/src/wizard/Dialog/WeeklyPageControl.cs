@@ -245,7 +245,7 @@ namespace wizard.Dialog
         {
             // FormatWeeklyString yields only '0' and '1', so no '1' means no day is checked. The
             // balloon is anchored to the Thursday box.
-            if (!FormatWeeklyString().Contains(1.ToString()))
+            if (!FormatWeeklyString().Contains("1"))
             {
                 Balloon.Helper.ShowMessageBalloon(checkBoxThursday, wizard.Properties.Resources.s_WeeklyDayNotSpecified,
                     wizard.Properties.Resources.s_WeeklyDayNotSpecifiedDesc, Balloon.TooltipIcon.Warning);

@@ -563,8 +563,7 @@ namespace wizard.Task
 				}
 
 				String cmdLine = str.Substring(0, nextSpace);
-				int m = (sCmdLine_length - nextSpace);
-				str = str.Substring(nextSpace, m).Trim();
+				str = str.Substring(nextSpace, sCmdLine_length - nextSpace).Trim();
 				parTempList.Add(cmdLine.Trim('"'));
 				sCmdLine_length = str.Length;
 				nextSpace = str.IndexOf(" ");

@@ -69,11 +69,11 @@ namespace TaskScheduler.Common
 			}
 		}
 
-		private global::TaskScheduler.Common.Task CreateCommonTask(IRegisteredTask task)
+		private Task CreateCommonTask(IRegisteredTask task)
 		{
             ITaskDefinition definition = task.Definition;
             IRegistrationInfo info = definition.RegistrationInfo;
-			global::TaskScheduler.Common.Task taskCommon = new global::TaskScheduler.Common.Task(this);
+			Task taskCommon = new Task(this);
 
 			taskCommon.Name = task.Name;
 			taskCommon.Enabled = definition.Settings.Enabled;
@@ -152,7 +152,7 @@ namespace TaskScheduler.Common
 				{
 					try
 					{
-						global::TaskScheduler.Common.Task taskCommon = CreateCommonTask(task);
+						Task taskCommon = CreateCommonTask(task);
 						tasks.Add(taskCommon);
 					}
 					catch(Exception e)
@@ -168,46 +168,45 @@ namespace TaskScheduler.Common
 		/// <summary>
 		/// Get task by name from the root folder
 		/// </summary>
-		public global::TaskScheduler.Common.Task ReadTask(string name)
+		public Task ReadTask(string name)
 		{
             ITaskFolder root = taskScheduler.GetFolder("");
             IRegisteredTask IRtask = root.GetTask(name);
 
-            global::TaskScheduler.Common.Task taskCommon = CreateCommonTask(IRtask);
-			return taskCommon;
+            return CreateCommonTask(IRtask);
 		}
 
 		/// <summary>
 		/// Get detailed task's description
 		/// </summary>
-		public TaskDetails ReadTaskDetails(ref global::TaskScheduler.Common.Task commonTask, bool bReadTrigger)
+		public TaskDetails ReadTaskDetails(ref Task commonTask, bool bReadTrigger)
 		{
             ITaskFolder root = taskScheduler.GetFolder("");
             IRegisteredTask innerTask = root.GetTask(commonTask.Name);
             ITaskDefinition definition = innerTask.Definition;
             IRegistrationInfo info = definition.RegistrationInfo;
-			TaskDetails		task = new TaskDetails(commonTask);
+			TaskDetails		details = new TaskDetails(commonTask);
 
-            task.Creator = info.Author;
+            details.Creator = info.Author;
             if (info.Date!=null && info.Date.Length!=0)
             {
-                task.DateCreated = DateTime.Parse(info.Date);
+                details.DateCreated = DateTime.Parse(info.Date);
             }
-            task.LastResult = innerTask.LastTaskResult;
-            task.MissedRuns = innerTask.NumberOfMissedRuns;
+            details.LastResult = innerTask.LastTaskResult;
+            details.MissedRuns = innerTask.NumberOfMissedRuns;
 
 			if(bReadTrigger)
 			{
 				LoadTrigger(innerTask, commonTask);
 				LoadAction(innerTask, commonTask);
 			}
-			return task;
+			return details;
 		}
 
 		/// <summary>
 		/// Load full task info
 		/// </summary>
-		private void LoadTrigger(IRegisteredTask innerTask, global::TaskScheduler.Common.Task commonTask)
+		private void LoadTrigger(IRegisteredTask innerTask, Task commonTask)
 		{
             ITaskDefinition definition = innerTask.Definition;
             IPrincipal principal = definition.Principal;
@@ -336,10 +335,9 @@ namespace TaskScheduler.Common
 		/// <summary>
 		/// Load full task info
 		/// </summary>
-		private void LoadAction(IRegisteredTask innerTask, global::TaskScheduler.Common.Task commonTask)
+		private void LoadAction(IRegisteredTask innerTask, Task commonTask)
 		{
             ITaskDefinition definition = innerTask.Definition;
-            IPrincipal principal = definition.Principal;
             //
             // we only support one action so just read the first one
             //
@@ -426,7 +424,7 @@ namespace TaskScheduler.Common
 		/// <summary>
 		/// You implementation of the this method *MUST* rise exception instead of returning false!
 		/// </summary>
-		public void AddTask(global::TaskScheduler.Common.Task task)
+		public void AddTask(Task task)
 		{
             ITaskFolder root = taskScheduler.GetFolder("");
             ITaskDefinition definition = taskScheduler.NewTask(0);
@@ -445,7 +443,7 @@ namespace TaskScheduler.Common
             //
             // set trigger
             //
-            ITrigger triggerInner = this.CreateTaskTrigger(definition, task.Trigger);
+            this.CreateTaskTrigger(definition, task.Trigger);
 
             //
             // set action
@@ -617,7 +615,7 @@ namespace TaskScheduler.Common
                     {
                         triggerMonthly = triggers.Create(_TASK_TRIGGER_TYPE2.TASK_TRIGGER_MONTHLY);
                         IMonthlyTrigger monthly = (IMonthlyTrigger)triggerMonthly;
-                        monthly.DaysOfMonth = (int)(1 << (m.Day - 1));
+                        monthly.DaysOfMonth = 1 << (m.Day - 1);
                         monthly.MonthsOfYear = iMonth;
                     }
                     triggerMonthly.StartBoundary = m.BeginDate.ToString(cDateFormat);
@@ -635,8 +633,7 @@ namespace TaskScheduler.Common
                     rep.StopAtDurationEnd = false;
                     if (c.BeginLimitSpecified)
                     {
-                        DateTime beginDate = c.BeginDate;
-                        DateTime dd = new DateTime(beginDate.Year, c.BeginDate.Month, c.BeginDate.Day, c.BeginLimit.Hour, c.BeginLimit.Minute, 0);
+                        DateTime dd = new DateTime(c.BeginDate.Year, c.BeginDate.Month, c.BeginDate.Day, c.BeginLimit.Hour, c.BeginLimit.Minute, 0);
                         continuous.StartBoundary = dd.ToString(cDateFormat);
                     }
                     else

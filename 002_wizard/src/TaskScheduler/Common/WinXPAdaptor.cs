@@ -562,11 +562,11 @@ namespace TaskScheduler.Common
                             // day. For example, a begin limit of 22:00 and an end limit of 02:00
                             // give -1200 minutes, which becomes 1440 - 1200 = 240 minutes.
                             TimeSpan timeSpan = continuously.EndLimit - continuously.BeginLimit;
-                            double days = timeSpan.TotalMinutes;
-                            if (days < 0)
-                                days = 1440 + days;
+                            double minutes = timeSpan.TotalMinutes;
+                            if (minutes < 0)
+                                minutes = 1440 + minutes;
 
-                            trigger.DurationMinutes = (int)days;
+                            trigger.DurationMinutes = (int)minutes;
                         }
                         else
                         {
@@ -665,13 +665,9 @@ namespace TaskScheduler.Common
             if (day < 1 || day > 7)
                 throw new ArgumentException("Invalid day value");
 
-			global::TaskScheduler.WinXP.DaysOfTheWeek daysOfWeek = (global::TaskScheduler.WinXP.DaysOfTheWeek)0;
-
 			// Day 1 maps to bit 0 and day 7 maps to bit 6, so 1 becomes 1 << 0 = 1 and 3 becomes 1
 			// << 2 = 4. This follows the same bit order that DaysOfWeekToInteger reverses.
-			daysOfWeek = (global::TaskScheduler.WinXP.DaysOfTheWeek)(short)(1 << (day-1));
-
-			return daysOfWeek;
+			return (global::TaskScheduler.WinXP.DaysOfTheWeek)(short)(1 << (day-1));
 		}
 
         private static int DaysOfWeekToInteger(global::TaskScheduler.WinXP.DaysOfTheWeek daysOfWeek)
@@ -743,13 +739,9 @@ namespace TaskScheduler.Common
             if (week < 1 || week > 5)
                 throw new ArgumentException("Invalid day value");
 
-            global::TaskScheduler.WinXP.WhichWeek thisweek = (global::TaskScheduler.WinXP.WhichWeek)0;
-
             // The week number 1..5 is cast straight to WhichWeek, so this relies on that enum's
             // values lining up with these integers.
-            thisweek = (global::TaskScheduler.WinXP.WhichWeek)(short)week;
-
-            return thisweek;
+            return (global::TaskScheduler.WinXP.WhichWeek)(short)week;
         }
 
         public void RunTask(string name)

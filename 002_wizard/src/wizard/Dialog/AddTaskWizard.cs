@@ -314,14 +314,14 @@ namespace wizard.Dialog {
 
         if (ctr is System.Windows.Forms.ContainerControl) {
           System.Windows.Forms.Control focusedCtr
-            = FindControl((System.Windows.Forms.ContainerControl)ctr, handle);
+            = FindControl(ctr, handle);
 
           if (focusedCtr != null)
             return focusedCtr;
         }
         else if (ctr is System.Windows.Forms.Panel) {
           System.Windows.Forms.Control focusedCtr
-            = FindControl((System.Windows.Forms.Panel)ctr, handle);
+            = FindControl(ctr, handle);
 
           if (focusedCtr != null)
             return focusedCtr;
@@ -712,9 +712,9 @@ namespace wizard.Dialog {
       this.btnBuyNow.Text = btn.Text;
       this.btnBuyNow.Click += new System.EventHandler(this.buttonBuyNow_Click);
       ((Glass.GlassButton)this.btnBuyNow).ShineColor
-        = System.Drawing.Color.FromArgb((byte)255, (byte)160, (byte)160);
+        = System.Drawing.Color.FromArgb(255, 160, 160);
       ((Glass.GlassButton)this.btnBuyNow).GlowColor
-        = System.Drawing.Color.FromArgb((byte)255, (byte)51, (byte)101);
+        = System.Drawing.Color.FromArgb(255, 51, 101);
 
       this.btnBuyNow.Visible = btn.Visible;
 

@@ -58,11 +58,9 @@ namespace wizard.Dialog
             {
                 // Joins the date from one picker with the time from the other; milliseconds are
                 // dropped.
-                DateTime date;
-                date = new DateTime(datePickerBegin.Value.Year, datePickerBegin.Value.Month, datePickerBegin.Value.Day,
+                return new DateTime(datePickerBegin.Value.Year, datePickerBegin.Value.Month, datePickerBegin.Value.Day,
                                            timePickerBegin.Value.Hour, timePickerBegin.Value.Minute,
                                            timePickerBegin.Value.Second);
-                return date;
             }
             
             set
@@ -86,12 +84,8 @@ namespace wizard.Dialog
                 // Seconds are dropped when the picker is set, so 3725 seconds becomes an interval
                 // of 1:02.
                 TimeSpan time = new TimeSpan(0, 0, (int)(value));
-                DateTime initTime;
-                
-                initTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day,
+                timePickedEvery.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day,
                     time.Hours, time.Minutes, 0);
-
-                timePickedEvery.Value = initTime;
             }
         }
 
@@ -112,20 +106,15 @@ namespace wizard.Dialog
         {
             get
             {
-               
-                DateTime date;
                 // Only the time of day is kept, so the result falls on 0001-01-01; callers must
                 // read just its hours, minutes and seconds.
-                date = new DateTime( dateTimeBetweenFrom.Value.TimeOfDay.Ticks );
-                return date ;
+                return new DateTime( dateTimeBetweenFrom.Value.TimeOfDay.Ticks );
             }
 
             set
             {
-                DateTime date;
-                date = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day,
+                dateTimeBetweenFrom.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day,
                     value.Hour, value.Minute, value.Second);
-                dateTimeBetweenFrom.Value = date;
 
                 // Marks the window as set so that ticking the box later keeps this value.
                 _bFirstBeetweenChecked = true;
@@ -136,17 +125,13 @@ namespace wizard.Dialog
         {
             get
             {
-                DateTime date;
-                date = new DateTime(dateTimeBetweenTo.Value.TimeOfDay.Ticks);
-                return date ;
+                return new DateTime(dateTimeBetweenTo.Value.TimeOfDay.Ticks);
             }
             
             set
             {
-                DateTime date;
-                date = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day,
+                dateTimeBetweenTo.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day,
                     value.Hour, value.Minute, value.Second);
-                dateTimeBetweenTo.Value = date;
 
                 _bFirstBeetweenChecked = true;
             }

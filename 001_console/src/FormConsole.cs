@@ -283,7 +283,7 @@ namespace console
                 && right.lastRunTime == left.lastRunTime) ;
         }
 
-        private ListEntry UpdateTask(ListViewItem item, string prevTaskName, string newTaskName)
+        private void UpdateTask(ListViewItem item, string prevTaskName, string newTaskName)
         {
             Task readedTask = _scheduler.ReadTask(newTaskName);
             ListEntry entry = MakeListEntry(readedTask);
@@ -292,7 +292,6 @@ namespace console
             _dictDisplayedTasks.Add(newTaskName, entry);
             FillListViewItem(ref item, entry);
             listViewTasks.Update();
-            return entry;
         }
 
         int GetTaskIconIndex(Task task)
